@@ -1,0 +1,6 @@
+namespace Si2
+{
+    public class Class1
+    {
+    }
+}
