@@ -492,6 +492,7 @@ namespace Ui
             this.mnuInventory.Size = new System.Drawing.Size(181, 22);
             this.mnuInventory.Text = "Inventory";
             this.mnuInventory.Visible = false;
+            this.mnuInventory.Click += new System.EventHandler(this.mnStocksInv1nventory_Click);
             // 
             // mnuReportStocksTransfer
             // 
@@ -519,6 +520,7 @@ namespace Ui
             this.systemAdminToolStripMenuItem.Name = "systemAdminToolStripMenuItem";
             this.systemAdminToolStripMenuItem.Size = new System.Drawing.Size(53, 24);
             this.systemAdminToolStripMenuItem.Text = "&Setup";
+            this.systemAdminToolStripMenuItem.Click += new System.EventHandler(this.systemAdminToolStripMenStocksInv1tem_Click);
             // 
             // mnuCompany
             // 
@@ -534,6 +536,7 @@ namespace Ui
             this.mnuInventorySetup.Size = new System.Drawing.Size(180, 22);
             this.mnuInventorySetup.Text = "Inventory";
             this.mnuInventorySetup.Visible = false;
+            this.mnuInventorySetup.Click += new System.EventHandler(this.mnStocksInv1nventorySetup_Click);
             // 
             // mnuUsers
             // 
@@ -845,6 +848,7 @@ namespace Ui
             this.btnDetails.Text = "Details";
             this.btnDetails.UseVisualStyleBackColor = false;
             this.btnDetails.Click += new System.EventHandler(this.btnDetails_Click);
+            this.btnDetails.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BtnDetails_KeyUp);
             // 
             // btnConversions
             // 
