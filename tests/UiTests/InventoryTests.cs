@@ -68,5 +68,181 @@ namespace UiTests
                 h.Verify();
             }
         }
+
+        [Fact]
+        public void NewItemFromVendorItemListShowsInItsCategory()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                ChooseCategory(h, m, "Soaps");
+                h.On<FormItem>(f =>
+                {
+                    Harness.SetText(f, "txtCode", "S1");
+                    Harness.SetText(f, "txtName", "Soap");
+                    Harness.Find<ComboBox>(f, "cboCategory").SelectedIndex = 0;
+                    Harness.SetText(f, "txtUnit", "bar");
+                    Harness.Click(f, "btnSave");
+                });
+                var v = new FormVendorItemList(h.Db) { vendorId = 1 };
+                v.Shown += (s, e) => { Harness.Click(v, "btnNew"); v.Close(); };
+                v.ShowDialog();
+                h.On<FormCategory>(f => Harness.Click(f, "btnOk"));
+                Harness.Click(m, "btnCategory");
+                Assert.Equal("Soap bar", Row(m, 0)[0]);
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void DetailsSetsPriceAndCount()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                object[] hist = null;
+                ChooseCategory(h, m, "Food", cid => NewItem(h.Db, cid, "F1", "pack", 0, 0));
+                h.On<FormItemDetails>(f =>
+                {
+                    Harness.SetText(f, "txtPurchase", "5");
+                    Harness.SetText(f, "txtSelling", "1250");
+                    Harness.Click(f, "btnSetPrice");
+                    Harness.SetText(f, "txtCount", "40");
+                    Harness.SetText(f, "txtReason", "stock take");
+                    Harness.Click(f, "btnSetQty");
+                    DataGridView g = Harness.Find<DataGridView>(f, "grdHistory");
+                    hist = new[] { g[1, 0].Value, g[2, 0].Value, g[3, 0].Value, g[4, 0].Value };
+                    f.Close();
+                });
+                Harness.Click(m, "btnDetails");
+                Assert.Equal(new object[] { "0 pack", "40 pack", "admin", "stock take" }, hist);
+                Assert.Equal(new object[] { "1,250.00", 40.0 }, new[] { Row(m, 0)[2], Row(m, 0)[3] });
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void HoldItemLowersAvailableAndReleaseRestoresIt()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                ChooseCategory(h, m, "Toys", cid => NewItem(h.Db, cid, "T1", "piece", 3, 10));
+                h.On<FormReserve>(f =>
+                {
+                    Harness.SetText(f, "txtQty", "2");
+                    Harness.SetText(f, "txtReason", "for Ann");
+                    Harness.Click(f, "btnHold");
+                    f.Close();
+                });
+                Harness.Click(m, "btnOnHold");
+                Assert.Equal(new object[] { 8.0, 2.0 }, new[] { Row(m, 0)[4], Row(m, 0)[5] });
+                object held = null;
+                h.On<FormReserve>(f =>
+                {
+                    held = Harness.Find<DataGridView>(f, "grdHeld")[0, 0].Value;
+                    Harness.Click(f, "btnRelease");
+                    f.Close();
+                });
+                Harness.Click(m, "btnOnHold");
+                Assert.Equal("T1 T1 name", held);
+                Assert.Equal(new object[] { 10.0, 0.0 }, new[] { Row(m, 0)[4], Row(m, 0)[5] });
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void ConversionShowsQuantityInShownUnitAndInUnitConverter()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                ChooseCategory(h, m, "Pens", cid => NewItem(h.Db, cid, "P1", "piece", 1, 24));
+                h.On<FormConversions>(f =>
+                {
+                    Harness.SetText(f, "txtUnit", "box");
+                    Harness.Click(f, "btnAdd");
+                    Harness.Click(f, "btnConversion");
+                    Harness.SelectRow(Harness.Find<DataGridView>(f, "grdUnits"), 0);
+                    Harness.Click(f, "btnBase");
+                    f.Close();
+                });
+                h.On<FormUnitConverter>(f =>
+                {
+                    Harness.Find<ComboBox>(f, "cboFrom").SelectedItem = "box";
+                    Harness.SetText(f, "txtEqual", "12");
+                    Harness.Find<ComboBox>(f, "cboTo").SelectedItem = "piece";
+                    Harness.Click(f, "btnSave");
+                });
+                Harness.Click(m, "btnConversions");
+                Assert.Equal(new object[] { "P1 name box", 2.0 }, new[] { Row(m, 0)[0], Row(m, 0)[3] });
+                object[] conv = null;
+                h.On<FormUnitConversion>(f =>
+                {
+                    Harness.Click(f, "btnGet");
+                    DataGridView g = Harness.Find<DataGridView>(f, "grdUnits");
+                    conv = new[] { g[0, 0].Value, g[1, 0].Value };
+                    f.Close();
+                });
+                h.On<FormItemListShort>(f => Harness.Key(f, "grdItems", Keys.Enter));
+                Harness.ClickMenu(m, "mnuUnitConversion");
+                Assert.Equal(new object[] { "1 box", "12 pieces" }, conv);
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void SalesPerItemCountsPiecesSoldInBoxes()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                var it = new Si2.Item(h.Db);
+                int piece = NewItem(h.Db, 1, "B1", "piece", 2, 0);
+                int itemId = it.GetItemId(piece);
+                it.ItemUnit(itemId, "box");
+                int box = it.GetUnitId("box", itemId);
+                it.SetMaxUnit(itemId, box);
+                it.SetConversion(itemId, box, piece, 12, false);
+                var items = new DataTable();
+                for (int i = 0; i < 8; i++) items.Columns.Add();
+                items.Rows.Add(itemId, 2, 12, 24, 0, 24, piece, 1);
+                new Si2.Transaction(h.Db).NewTransaction(2, 1, 24, DateTime.Now, items, 0, 1, 0, "");
+                string sold = null;
+                h.On<FormReportPerItem>(f =>
+                {
+                    Harness.Click(f, "btnGet");
+                    sold = Harness.Find<Label>(f, "lblSold").Text;
+                    f.Close();
+                });
+                h.On<FormItemListShort>(p => Harness.Key(p, "grdItems", Keys.Enter));
+                Harness.ClickMenu(m, "mnuSalesPerItem");
+                Assert.Equal("Number of Units Sold: 1 box(s)", sold);
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void InventoryListActivateTakesItemOffMainList()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                int uid = 0;
+                ChooseCategory(h, m, "Tools", cid => uid = NewItem(h.Db, cid, "H1", "piece", 9, 1));
+                Assert.Equal(1, Harness.Find<DataGridView>(m, "grdItems").RowCount);
+                object active = null;
+                h.On<FormItemList>(f =>
+                {
+                    Harness.Click(f, "btnActivate");
+                    active = Harness.Find<DataGridView>(f, "grdItems")[2, 0].Value;
+                    f.Close();
+                });
+                Harness.ClickMenu(m, "mnuInventorySetup");
+                Assert.Equal("No", active);
+                Assert.Equal(0, Harness.Find<DataGridView>(m, "grdItems").RowCount);
+                h.Verify();
+            }
+        }
     }
 }

@@ -240,7 +240,7 @@ namespace Ui
 
         private double QtyConversion(double qty,int delId,int grdUid)
         {
-            return item.GetConversion(itemId, delId, grdUid);
+            return qty * item.GetConversion(itemId, delId, grdUid);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
