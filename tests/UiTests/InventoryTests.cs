@@ -244,5 +244,81 @@ namespace UiTests
                 h.Verify();
             }
         }
+
+        [Fact]
+        public void CategoryEditRenamesAndEscapeChoosesNothing()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                ChooseCategory(h, m, "Fruit", cid => NewItem(h.Db, cid, "A1", "kilo", 4, 1));
+                h.On<FormCategory>(f =>
+                {
+                    Harness.SetText(f, "txtDescription", "Fresh Fruit");
+                    Harness.Click(f, "btnEdit");
+                    Harness.Key(f, "grdCategories", Keys.Escape);
+                });
+                Harness.Click(m, "btnCategory");
+                Assert.Equal("Fresh Fruit", new Si2.Item(h.Db).CategoryLoad(0).Rows[0][1]);
+                Assert.Equal("Cat: Fruit", Harness.Find<Button>(m, "btnCategory").Text);
+                Assert.Equal(1, Harness.Find<DataGridView>(m, "grdItems").RowCount);
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void CountInAnotherUnitNeedsConversionAndIsKeptInLargestUnit()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                var it = new Si2.Item(h.Db);
+                int piece = 0;
+                ChooseCategory(h, m, "Nails", cid => piece = NewItem(h.Db, cid, "N1", "piece", 1, 0));
+                int itemId = it.GetItemId(piece);
+                it.ItemUnit(itemId, "box");
+                h.On<FormItemDetails>(f =>
+                {
+                    Harness.Find<ComboBox>(f, "cboCountUnit").SelectedItem = "box";
+                    Harness.SetText(f, "txtCount", "2");
+                    Harness.SetText(f, "txtReason", "count");
+                    Harness.Click(f, "btnSetQty");
+                    it.SetConversion(itemId, it.GetUnitId("box", itemId), piece, 12, false);
+                    Harness.Click(f, "btnSetQty");
+                    f.Close();
+                });
+                h.OnMessage("N1 name");
+                Harness.Click(m, "btnDetails");
+                Assert.Equal(1, it.LoadSetInventory(itemId).Rows.Count);
+                Assert.Equal(24.0, Row(m, 0)[3]);
+                h.Verify();
+            }
+        }
+
+        [Fact]
+        public void UnitNameUsedByTheItemIsRefused()
+        {
+            using (var h = new Harness())
+            {
+                FormMain3 m = h.StartAsAdmin();
+                ChooseCategory(h, m, "Rope", cid => NewItem(h.Db, cid, "R1", "meter", 1, 0));
+                h.On<FormConversions>(f =>
+                {
+                    Harness.SetText(f, "txtUnit", "meter");
+                    Harness.Click(f, "btnAdd");
+                    Harness.SetText(f, "txtUnit", "roll");
+                    Harness.Click(f, "btnAdd");
+                    Harness.SetText(f, "txtUnit", "roll");
+                    Harness.Click(f, "btnRename");
+                    f.Close();
+                });
+                h.OnMessage("Stock Inventory 2");
+                h.OnMessage("Stock Inventory 2");
+                Harness.Click(m, "btnConversions");
+                DataTable units = new Si2.Item(h.Db).LoadUnits(1);
+                Assert.Equal(new object[] { "meter", "roll" }, new[] { units.Rows[0][2], units.Rows[1][2] });
+                h.Verify();
+            }
+        }
     }
 }
