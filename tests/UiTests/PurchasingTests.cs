@@ -28,7 +28,11 @@ namespace UiTests
 
         private static void ShowCategory(Harness h, FormMain3 m)
         {
-            h.On<FormCategory>(f => { f.cid = 1; f.Close(); });
+            h.On<FormCategory>(f =>
+            {
+                Harness.SelectRow(Harness.Find<DataGridView>(f, "grdCategories"), 0);
+                Harness.Click(f, "btnOk");
+            });
             Harness.Click(m, "btnCategory");
         }
 
