@@ -55,7 +55,7 @@ namespace Si2
 			{
 				// Column 0 holds the tax id and column 1 the active flag. The loop stops at the
 				// first failed update, so earlier rows stay changed.
-				this.sql = "UPDATE Tax Set Active = " + Convert.ToInt32(tax.Rows[i][1]).ToString() + " WHERE id = " + Convert.ToInt32(tax.Rows[i][0]).ToString();
+				this.sql = "UPDATE Tax Set Active = " + Convert.ToInt32(Convert.ToBoolean(tax.Rows[i][1])).ToString() + " WHERE id = " + Convert.ToInt32(tax.Rows[i][0]).ToString();
 				if(!this.datasource.ExecSQL(this.sql)) return false;
 			}
 			return true;

@@ -90,6 +90,8 @@ namespace Ui
             this.listToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.itemsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuUnitConversion = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTax = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExtraCharge = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
@@ -515,6 +517,8 @@ namespace Ui
             this.mnuInventorySetup,
             this.mnuUsers,
             this.vendorToolStripMenuItem,
+            this.mnuTax,
+            this.mnuExtraCharge,
             this.mnuUnitConversion});
             this.systemAdminToolStripMenuItem.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.systemAdminToolStripMenuItem.Name = "systemAdminToolStripMenuItem";
@@ -573,6 +577,20 @@ namespace Ui
             this.mnuUnitConversion.Size = new System.Drawing.Size(180, 22);
             this.mnuUnitConversion.Text = "Unit Converter";
             this.mnuUnitConversion.Click += new System.EventHandler(this.mnuUnitConversion_Click);
+            // 
+            // mnuTax
+            // 
+            this.mnuTax.Name = "mnuTax";
+            this.mnuTax.Size = new System.Drawing.Size(180, 22);
+            this.mnuTax.Text = "Tax";
+            this.mnuTax.Click += new System.EventHandler(this.mnuTax_Click);
+            // 
+            // mnuExtraCharge
+            // 
+            this.mnuExtraCharge.Name = "mnuExtraCharge";
+            this.mnuExtraCharge.Size = new System.Drawing.Size(180, 22);
+            this.mnuExtraCharge.Text = "Extra Charge";
+            this.mnuExtraCharge.Click += new System.EventHandler(this.mnuExtraCharge_Click);
             // 
             // label1
             // 
@@ -1020,6 +1038,8 @@ namespace Ui
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Button btnRefresh;
         private System.Windows.Forms.ToolStripMenuItem mnuUnitConversion;
+        private System.Windows.Forms.ToolStripMenuItem mnuTax;
+        private System.Windows.Forms.ToolStripMenuItem mnuExtraCharge;
         private System.Windows.Forms.ToolStripMenuItem mnuInventory;
         private System.Windows.Forms.ToolStripMenuItem listToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem itemsToolStripMenuItem;

@@ -925,6 +925,40 @@ namespace Ui
             }
         }
 
+        private void mnuTax_Click(object sender, EventArgs e)
+        {
+            if (empId == 0) {
+                MessageBox.Show("This transaction needs a logged in user.", "Stock Inventory 2"); 
+            }
+            else {
+                bool isAdmin = person.IsAdmin(empId);
+                if (!isAdmin) return;
+
+                FormTaxRate f = new FormTaxRate(datasource);
+                f.isPercent = true;
+                f.ShowDialog();
+
+                grdItems.Select();
+            }
+        }
+
+        private void mnuExtraCharge_Click(object sender, EventArgs e)
+        {
+            if (empId == 0) {
+                MessageBox.Show("This transaction needs a logged in user.", "Stock Inventory 2"); 
+            }
+            else {
+                bool isAdmin = person.IsAdmin(empId);
+                if (!isAdmin) return;
+
+                FormTaxRate f = new FormTaxRate(datasource);
+                f.isPercent = false;
+                f.ShowDialog();
+
+                grdItems.Select();
+            }
+        }
+
         private void btnOnHold_Click(object sender, EventArgs e)
         {
             if (empId == 0) {
