@@ -118,14 +118,14 @@ namespace Si2
 				}
 
 				if(c==0)
-					ss = ss.Remove(0,1);
+					ss = ss.Remove(0,2);
 			}
 
 			if(ss.Length > 2)
 			{
 				char[] cha = ss.ToCharArray();
 				if(cha[0] == '-' && cha[1] == ',')
-					ss = ss.Remove(1,1);
+					ss = ss.Remove(1,2);
 			}
 
 			if(sss.Length>1)
