@@ -76,6 +76,9 @@ namespace UiTests
             {
                 FormMain3 m = h.StartAsAdmin();
                 ChooseCategory(h, m, "Soaps");
+                h.On<FormPurchaseOrder>(f => { Harness.Click(f, "btnVendor"); Harness.Click(f, "btnItem"); f.Close(); });
+                h.On<FormVendorList>(f => Harness.Key(f, "grdVendors", Keys.Enter));
+                h.On<FormVendorItemList>(f => { Harness.Click(f, "btnNew"); f.Close(); });
                 h.On<FormItem>(f =>
                 {
                     Harness.SetText(f, "txtCode", "S1");
@@ -84,11 +87,7 @@ namespace UiTests
                     Harness.SetText(f, "txtUnit", "bar");
                     Harness.Click(f, "btnSave");
                 });
-                var v = new FormVendorItemList(h.Db) { vendorId = 1 };
-                v.Shown += (s, e) => { Harness.Click(v, "btnNew"); v.Close(); };
-                v.ShowDialog();
-                h.On<FormCategory>(f => Harness.Click(f, "btnOk"));
-                Harness.Click(m, "btnCategory");
+                Harness.ClickMenu(m, "mnuPurchaseOrder");
                 Assert.Equal("Soap bar", Row(m, 0)[0]);
                 h.Verify();
             }
