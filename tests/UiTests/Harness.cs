@@ -213,7 +213,12 @@ namespace UiTests
                     Action<Form> act = expected.Dequeue().Value;
                     lastAnswer = DateTime.Now;
                     // Run it from the dialog's own message loop, so that a dialog it opens is answered too.
-                    f.BeginInvoke((MethodInvoker)delegate { act(f); });
+                    f.BeginInvoke((MethodInvoker)delegate
+                    {
+                        // A failed check inside a dialog closes it and fails the test at Verify.
+                        try { act(f); }
+                        catch (Exception ex) { failures.Add(f.GetType().Name + ": " + ex.Message); f.Close(); }
+                    });
                 }
                 else if (f.Modal || IsMessageBox(f))
                 {
