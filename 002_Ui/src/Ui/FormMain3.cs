@@ -46,7 +46,6 @@ namespace Ui
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-
             ds = "Data Source =.\\MsWinX64b.db; Version = 3;";
             // delegate created
             tickerDelegate = new TickerDelegate(SetTicker);
