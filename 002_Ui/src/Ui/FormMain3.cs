@@ -447,9 +447,8 @@ namespace Ui
             // DELIVERY QTY
             accuDelivery = TotalDelivery(retrievedQtyU, itemId, qohSetDate, unitId);
             
-            // RETURNED QTY
-            dec = TotalReturnedInventory(retrievedQtyU, itemId, qohSetDate, unitId);          
-
+            // A returned or exchanged sale is already left out of the sold quantity: adding
+            // its items back (TotalReturnedInventory) would count them twice.
             accuDelivery = ComputeQuantity(dQty, unitId, retrievedQtyU, accuDelivery, itemId, dec, retrievedQty);
 
             return accuDelivery.ToString();

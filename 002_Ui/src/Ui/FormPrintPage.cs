@@ -38,7 +38,8 @@ namespace Ui
             ppcReceipt.Document = Receipt();
         }
 
-        // A receipt draws once: the preview keeps its own, and Print lays out a new one.
+        // PrintReceipt keeps its running y from one drawing to the next, and the preview takes the
+        // document's print controller for itself, so the preview and each Print get their own receipt.
         private System.Drawing.Printing.PrintDocument Receipt()
         {
             return new Si2.PrintReceipt().PrntReceipt(head, refInv, trxDate, t, payment, labl, refInv2);
