@@ -116,7 +116,7 @@ namespace Ui
 
         /// <summary>
         /// Quantity on hand in unit uid as the main list computes it: the last count, plus
-        /// deliveries, less sales, plus returns since the count.
+        /// deliveries, less sales since the count.
         /// </summary>
         private double Qoh(int uid)
         {
@@ -125,8 +125,7 @@ namespace Ui
             DateTime d = Convert.ToDateTime(s.Rows[0][0]);
             double qty = Convert.ToDouble(s.Rows[0][2]);
             if (qty > 0) qty = ToUnit(qty, Convert.ToInt32(s.Rows[0][1]), uid);
-            qty += Sum(item.GetDeliveries(itemId, d), uid) - Sum(transaction.ReleasedInventory(itemId, d), uid)
-                + Sum(transaction.ReturnedInventory(itemId, d), uid);
+            qty += Sum(item.GetDeliveries(itemId, d), uid) - Sum(transaction.ReleasedInventory(itemId, d), uid);
             return Math.Round(qty, 5);
         }
 

@@ -80,12 +80,10 @@ namespace Ui
                 double totalSold = TotalSold(baseUnitId, itemId[i], qohSetDate);                               
                 // Get deliveries from the qoh date
                 double totalDeliveries = TotalDelivery(baseUnitId, itemId[i], qohSetDate);                
-                // Get the total returned inventory
-                double totalReturnedInventory = TotalReturnedInventory(baseUnitId, itemId[i], qohSetDate);
                 // Every term is already in the base unit. Example: a count of 10 boxes at 12
-                // pieces per box gives 120 pieces; then 120 + 24 delivered - 30 sold + 6 returned
-                // = 120 pieces.
-                totalQuantity = totalDeliveries + qoh - totalSold + totalReturnedInventory;
+                // pieces per box gives 120 pieces; then 120 + 24 delivered - 30 sold = 114 pieces.
+                // A returned or exchanged sale is already left out of the sold quantity.
+                totalQuantity = totalDeliveries + qoh - totalSold;
                 unitName = " " + item.GetUnitName(baseUnitId, true) + "(s)";
                 // Add it up all the total are converted to BaseUnit
                 grdItems[2, i].Value = Math.Round(totalQuantity, 5).ToString() + unitName;                
