@@ -209,6 +209,16 @@ namespace UiTests
                 var list = Harness.Find<DataGridView>(m, "grdItems");
                 // Apples kept (8), the loaf back (10), one milk out (9).
                 Assert.Equal("8 10 9", list[3, 0].Value + " " + list[3, 1].Value + " " + list[3, 2].Value);
+                // Details and the vendor's item list count the loaf as the main list does.
+                string details = null, vendorItems = null;
+                h.On<FormItemDetails>(f => { details = Harness.Find<Label>(f, "lblQoh").Text; f.Close(); });
+                Harness.SelectRow(list, 1);
+                Harness.Click(m, "btnDetails");
+                h.On<FormPurchaseOrder>(f => { Harness.Click(f, "btnVendor"); Harness.Click(f, "btnItem"); f.Close(); });
+                h.On<FormVendorList>(f => Harness.Key(f, "grdVendors", Keys.Enter));
+                h.On<FormVendorItemList>(f => { vendorItems = Convert.ToString(Harness.Find<DataGridView>(f, "grdItems")[2, 1].Value); f.Close(); });
+                Harness.ClickMenu(m, "mnuPurchaseOrder");
+                Assert.Equal("Quantity on hand: 10 loaf 10 loaf(s)", details + " " + vendorItems);
 
                 var page = new Bitmap[1];
                 OnSales(h, "btnPrint", "1: 2 Customer 30.00");
