@@ -31,6 +31,12 @@ namespace UiTests
         private readonly Timer timer = new Timer();
         private DateTime lastAnswer = DateTime.Now;
 
+        static Harness()
+        {
+            // Tests print to no printer, whatever the machine has: CUPS is pointed at a socket that is not there.
+            Environment.SetEnvironmentVariable("CUPS_SERVER", Path.Combine(Path.GetTempPath(), "si2test-no-cups.sock"));
+        }
+
         public Harness()
         {
             Folder = Path.Combine(Path.GetTempPath(), "si2test-" + Guid.NewGuid().ToString("N"));
