@@ -162,8 +162,14 @@ namespace UiTests
             po.NewPO(2, 1, DateTime.Now, Row(2, 0, 10, 2));
             d.NewDelivery(2, 2, new[] { 2 }, new[] { 10.0 }, new[] { 2 }, new[] { 3.0 }, "");
             p.Login(4); p.Logout(1);
-            h.Db.ExecSQL("UPDATE Timekeeping SET login='" + Yesterday.AddHours(-2) + "', logout='"
-                + Yesterday.AddHours(6.5) + "' WHERE id=1");
+            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(h.Folder, ".\\MsWinX64b.db")))
+            {
+                c.Open();
+                var cmd = new System.Data.SQLite.SQLiteCommand("UPDATE Timekeeping SET login=@login, logout=@logout WHERE id=1", c);
+                cmd.Parameters.AddWithValue("@login", Yesterday.AddHours(-2).ToString());
+                cmd.Parameters.AddWithValue("@logout", Yesterday.AddHours(6.5).ToString());
+                cmd.ExecuteNonQuery();
+            }
         }
 
         // One row: a sale's item line (item, price, qty, total, discount, net, unit, cost) or an
