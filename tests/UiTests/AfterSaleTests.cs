@@ -14,30 +14,13 @@ namespace UiTests
 {
     public class AfterSaleTests
     {
-        /// <summary>Apple (pc, 5.00, cost 3), Bread (loaf, 12.50, cost 10) and Milk (box, 20.00, cost 12), 10 of each counted.</summary>
-        private static void MakeItems(Harness h)
-        {
-            var item = new Si2.Item(h.Db);
-            item.CategoryNew(0, "Food");
-            string[] names = { "Apple", "Bread", "Milk" }, units = { "pc", "loaf", "box" };
-            for (int i = 1; i <= 3; i++)
-            {
-                item.NewItem(1, "C0" + i, names[i - 1], 1);
-                item.ItemUnit(i, units[i - 1]);
-                item.SetPrice(i, Costs[i - 1], i, Prices[i - 1], 2, false);
-                item.SetQuantity(2, i, 0, 10, "count", i, i, 10);
-            }
-        }
-
-        static readonly double[] Prices = { 5, 12.5, 20 }, Costs = { 3, 10, 12 };
-
         /// <summary>Saves a sale of qty[i] of item i + 1 as check-out's payment does (returnedInv: the sale it replaces).</summary>
         private static void Sell(Harness h, int custId, double payment, int returnedInv, params double[] qty)
         {
             var t = new DataTable();
             for (int i = 0; i < 8; i++) t.Columns.Add();
             for (int i = 0; i < qty.Length; i++)
-                if (qty[i] > 0) t.Rows.Add(i + 1, Prices[i], qty[i], Prices[i] * qty[i], 0, Prices[i] * qty[i], i + 1, Costs[i]);
+                if (qty[i] > 0) t.Rows.Add(i + 1, Harness.Prices[i], qty[i], Harness.Prices[i] * qty[i], 0, Harness.Prices[i] * qty[i], i + 1, Harness.Costs[i]);
             var trx = new Si2.Transaction(h.Db);
             trx.NewTransaction(2, custId, payment, DateTime.Now, t, 0, trx.NewInvoice(), returnedInv, "");
         }
@@ -137,7 +120,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 Sell(h, 1, 50, 0, 2, 3);
                 FormMain3 m = h.StartAsAdmin();
                 var page = new Bitmap[1];
@@ -167,7 +150,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 Sell(h, 1, 50, 0, 2, 1);   // 2 apples and a loaf: 22.50
                 FormMain3 m = h.StartAsAdmin();
                 OnSales(h, "btnReturn", "1: 1 Customer 22.50");
@@ -239,7 +222,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 Sell(h, 1, 50, 0, 2, 1);
                 Sell(h, 1, 40, 1, 2, 0, 1);
                 FormMain3 m = h.StartAsAdmin();
@@ -275,7 +258,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 new Si2.Person(h.Db).NewPerson(0, "Buyer", "Ann", "", "Zed", DateTime.Today, "", "", "", "");
                 Sell(h, 3, 0, 0, 2, 1);
                 FormMain3 m = h.StartAsAdmin();
@@ -331,7 +314,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 var p = new Si2.Person(h.Db);
                 p.NewPerson(0, "Buyer", "Ann", "", "Zed", DateTime.Today, "", "", "", "");
                 p.NewPerson(1, "Clerk", "Bo", "", "clerk", DateTime.Today, "", "", "", "");

@@ -8,22 +8,6 @@ namespace UiTests
 {
     public class CheckoutTests
     {
-        /// <summary>Apple (unit pc, 5.00, cost 3) and Bread (unit loaf, 12.50, cost 10), 10 of each counted.</summary>
-        private static void MakeItems(Harness h)
-        {
-            var item = new Si2.Item(h.Db);
-            item.CategoryNew(0, "Food");
-            string[] names = { "Apple", "Bread" }, units = { "pc", "loaf" };
-            double[] costs = { 3, 10 }, prices = { 5, 12.5 };
-            for (int i = 1; i <= 2; i++)
-            {
-                item.NewItem(1, "C0" + i, names[i - 1], 1);
-                item.ItemUnit(i, units[i - 1]);
-                item.SetPrice(i, costs[i - 1], i, prices[i - 1], 2, false);
-                item.SetQuantity(2, i, 0, 10, "count", i, i, 10);
-            }
-        }
-
         /// <summary>Queues the answer for F1's item list: the row of that item chosen with Enter.</summary>
         private static void PickItem(Harness h, int row)
         {
@@ -55,7 +39,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 FormMain3 m = h.StartAsAdmin();
                 h.On<FormCategory>(f =>
                 {
@@ -113,7 +97,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 FormMain3 m = h.StartAsAdmin();
                 string customer = null;
                 h.On<FormCheckout2>(f =>
@@ -172,7 +156,7 @@ namespace UiTests
         {
             using (var h = new Harness())
             {
-                MakeItems(h);
+                h.MakeItems();
                 FormMain3 m = h.StartAsAdmin();
                 string result = null;
                 h.On<FormCheckout2>(f =>

@@ -89,6 +89,23 @@ namespace UiTests
             });
         }
 
+        public static readonly double[] Prices = { 5, 12.5, 20 }, Costs = { 3, 10, 12 };
+
+        /// <summary>Category 1 "Food" with Apple (pc, 5.00, cost 3), Bread (loaf, 12.50, cost 10) and Milk (box, 20.00, cost 12), 10 of each counted.</summary>
+        public void MakeItems()
+        {
+            var item = new Si2.Item(Db);
+            item.CategoryNew(0, "Food");
+            string[] names = { "Apple", "Bread", "Milk" }, units = { "pc", "loaf", "box" };
+            for (int i = 1; i <= 3; i++)
+            {
+                item.NewItem(1, "C0" + i, names[i - 1], 1);
+                item.ItemUnit(i, units[i - 1]);
+                item.SetPrice(i, Costs[i - 1], i, Prices[i - 1], 2, false);
+                item.SetQuantity(2, i, 0, 10, "count", i, i, 10);
+            }
+        }
+
         public int EmpId
         {
             get { return (int)typeof(FormMain3).GetField("empId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main); }
