@@ -50,6 +50,8 @@ namespace UiTests
                 var list = Harness.Find<DataGridView>(m, "grdItems");
                 Assert.Equal("10 10", list[3, 0].Value + " " + list[3, 1].Value);
                 string change = null, cash = null, net = null;
+                FormPayment payment = null;
+                bool paymentDisposed = false;
                 h.On<FormCheckout2>(f =>
                 {
                     Harness.Key(f, "grdOrder", Keys.F1);
@@ -57,6 +59,7 @@ namespace UiTests
                     Harness.Key(f, "grdOrder", Keys.F3);
                     net = Label(f, "lblNetSales");
                     Harness.Key(f, "grdOrder", Keys.F5);
+                    paymentDisposed = payment.IsDisposed;
                     cash = Label(f, "lblCash") + " " + Label(f, "lblChange");
                     f.Close();
                 });
@@ -70,6 +73,7 @@ namespace UiTests
                 h.OnMessage("Stock Inventory 2");
                 h.On<FormPayment>(f =>
                 {
+                    payment = f;
                     Harness.SetText(f, "txtPayment", "50");
                     change = Label(f, "lblSales") + " " + Label(f, "lblChange");
                     Harness.Click(f, "btnSave");
@@ -79,6 +83,7 @@ namespace UiTests
                 Assert.Equal("42.50", net);
                 Assert.Equal("42.50 7.50", change);
                 Assert.Equal("Payment: 50.00 Change: 7.50", cash);
+                Assert.True(paymentDisposed);
 
                 var t = new Si2.Transaction(h.Db);
                 DataTable sale = t.LoadInvoice(1);

@@ -28,8 +28,10 @@ namespace UiTests
             using (var h = new Harness())
             {
                 FormMain3 m = h.Start();
+                FormLogin login = null;
                 h.On<FormLogin>(f =>
                 {
+                    login = f;
                     Harness.Find<ComboBox>(f, "cboUser").SelectedItem = "admin";
                     Harness.SetText(f, "txtPassword", "wrong");
                     Harness.Click(f, "btnLogin");
@@ -37,6 +39,7 @@ namespace UiTests
                 });
                 h.OnMessage("Error: User");
                 Harness.Key(m, "grdItems", Keys.F8);
+                Assert.True(login.IsDisposed);
                 Assert.Equal(0, h.EmpId);
                 Assert.Equal("Log in (F8)", Harness.Menu(m, "mnuLoginUser").Text);
 

@@ -362,6 +362,7 @@ namespace Ui {
                     }
                     returnedItem.Rows.Clear();
                 }
+                payment.Dispose();
             }
         }
 
@@ -373,6 +374,7 @@ namespace Ui {
                 customers.Location = new System.Drawing.Point(this.Location.X + 40, this.Location.Y - 70);
                 customers.ShowDialog();
                 custId = customers.selectedCustomerId;
+                customers.Dispose();
                 lblCustomer.Text = "F2 - Customer: " + GetCustNickname();
 
                 grdOrder.Focus();
@@ -400,6 +402,7 @@ namespace Ui {
                 prices.Location = new System.Drawing.Point(this.Location.X + 340, this.Location.Y - 105);
                 prices.ShowDialog();
                 int selectedId = prices.selectedId;
+                prices.Dispose();
 
                 if (selectedId == 0) return;
 

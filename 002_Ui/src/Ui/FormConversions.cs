@@ -133,6 +133,7 @@ namespace Ui
             FormUnitConverter f = new FormUnitConverter(datasource);
             f.itemId = itemId;
             f.ShowDialog();
+            f.Dispose();
             Changed();
         }
 

@@ -73,11 +73,13 @@ namespace Ui
         {
             FormVendorList v = new FormVendorList(datasource);
             v.ShowDialog();
+            v.Dispose();
             if (v.selectedId == 0) return;
 
             FormItem f = new FormItem(ref datasource);
             f.vendorId = v.selectedId;
             f.ShowDialog();
+            f.Dispose();
             LoadItems();
         }
 

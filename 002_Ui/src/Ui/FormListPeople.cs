@@ -139,6 +139,7 @@ namespace Ui
             p.StartPosition = FormStartPosition.Manual;
             p.Location = new Point(Location.X + 40, Location.Y - 40);
             p.ShowDialog();
+            p.Dispose();
             // LoadList only adds rows, so the grid is cleared first to avoid duplicates.
             grdPeople.Rows.Clear();
             LoadList();
@@ -153,6 +154,7 @@ namespace Ui
             p.StartPosition = FormStartPosition.Manual;
             p.Location = new Point(Location.X + 40, Location.Y - 40);
             p.ShowDialog();
+            p.Dispose();
             grdPeople.Rows.Clear();
             LoadList();
             lblSelected.Text = Convert.ToString(grdPeople[1, grdPeople.CurrentRow.Index].Value);

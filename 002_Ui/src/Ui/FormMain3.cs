@@ -220,6 +220,7 @@ namespace Ui
                 lblLoggedin.Text = "Logged in: " + System.DateTime.Now.ToLongTimeString();
                 mnuLoginUser.Text = "Log out (F8)";
                 if (f.empId == 0) LogOut();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -236,6 +237,7 @@ namespace Ui
                 FormPurchaseOrder f = new FormPurchaseOrder(datasource);
                 f.empId = empId;
                 f.ShowDialog();
+                f.Dispose();
                 RefreshGrid();
 
                 grdItems.Select();
@@ -255,6 +257,7 @@ namespace Ui
                 f.ShowDialog();
 
                 bool isNew = f.newEntry;
+                f.Dispose();
                 if (isNew)
                 {
                     RefreshGrid();
@@ -272,6 +275,7 @@ namespace Ui
             else {
                 var f = new FormReportSales(datasource);
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -288,6 +292,7 @@ namespace Ui
                 var f = new FormCompany(datasource);
                 f.userId = empId;
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -303,6 +308,7 @@ namespace Ui
             {
                 var f = new FormReportStocksTransfer(datasource);
                 f.ShowDialog();
+                f.Dispose();
             }
         }
 
@@ -316,6 +322,7 @@ namespace Ui
             {
                 var f = new FormReportInvoices(datasource);
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -329,6 +336,7 @@ namespace Ui
             else {
                 var f = new FormReportPerItem(datasource);
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -343,6 +351,7 @@ namespace Ui
                 var f = new FormReportSales(datasource);
                 f.Text = f.Text + " Sales Per User Report";
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -357,6 +366,7 @@ namespace Ui
                 var f = new FormReportSales(datasource);
                 f.Text = f.Text + " Sales Per Customer Report";
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -372,6 +382,7 @@ namespace Ui
                 f.Text = f.Text + " By Item Report";
                 f.preparedBy = lblUser.Text.Trim("User: ".ToCharArray());
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -387,6 +398,7 @@ namespace Ui
                 f.Text = f.Text + " By Vendor Report";
                 f.preparedBy = lblUser.Text.Trim("User: ".ToCharArray());
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -412,6 +424,7 @@ namespace Ui
             {
                 var f = new FormUnitConversion(datasource);
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -690,6 +703,7 @@ namespace Ui
             {
                 var f = new FormReportEmployee(datasource);
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -701,6 +715,7 @@ namespace Ui
             f.btnActivate.Visible = false;
             f.isReport = true;
             f.ShowDialog();
+            f.Dispose();
 
             grdItems.Select();
         }
@@ -718,6 +733,7 @@ namespace Ui
 
                 // get the saved transaction Id
                 int trxId = f1.trxId;
+                f1.Dispose();
                 if (trxId == 0) return;
 
                 // select from printing or adding
@@ -737,6 +753,7 @@ namespace Ui
                     f2.empId = empId;
                     f2.oldTrxId = trxId;
                     f2.ShowDialog();
+                    f2.Dispose();
 
                     grdItems.Select();
                 }
@@ -785,6 +802,7 @@ namespace Ui
             FormPrintPage f5 = new FormPrintPage(comp, refInv, trxDate, t, 
                 u.ToDouble(reprintPayment.Substring(8)), labl, refInv2, customer);
             f5.ShowDialog();
+            f5.Dispose();
         }
 
         private string CustomerSavedInvoice(int trxId, Boolean isReprinting)
@@ -899,6 +917,7 @@ namespace Ui
                 FormItemList f = new FormItemList(datasource);
                 f.empId = empId;
                 f.ShowDialog();
+                f.Dispose();
 
                 RefreshGrid();
             }
@@ -918,6 +937,7 @@ namespace Ui
                 f.btnEdit.Visible = true;
                 f.btnNew.Visible = true;
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -935,6 +955,7 @@ namespace Ui
                 FormTaxRate f = new FormTaxRate(datasource);
                 f.isPercent = true;
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -952,6 +973,7 @@ namespace Ui
                 FormTaxRate f = new FormTaxRate(datasource);
                 f.isPercent = false;
                 f.ShowDialog();
+                f.Dispose();
 
                 grdItems.Select();
             }
@@ -971,6 +993,7 @@ namespace Ui
                 }
 
                 f.ShowDialog();
+                f.Dispose();
                 RefreshGrid();
             }
         }
@@ -979,6 +1002,7 @@ namespace Ui
         {
             FormMe f = new FormMe();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnCategory_Click(object sender, EventArgs e)
@@ -991,6 +1015,7 @@ namespace Ui
                 f.ShowDialog();
 
                 catId = f.cid;
+                f.Dispose();
                 if (catId > 0)
                 {
                     string catName = Convert.ToString(item.CategoryLoad(catId).Rows[0][1]);
@@ -1015,6 +1040,7 @@ namespace Ui
                 FormCheckout2 f = new FormCheckout2(datasource);
                 f.empId = empId;
                 f.ShowDialog();
+                f.Dispose();
 
                 RefreshGrid();
 
@@ -1102,6 +1128,7 @@ namespace Ui
             f.empId = empId;
             f.itemId = itemId;
             f.ShowDialog();
+            f.Dispose();
 
             RefreshGrid();
         }
@@ -1122,6 +1149,7 @@ namespace Ui
                 f.ShowDialog();
 
                 bool changed = f.unitChanged;
+                f.Dispose();
                 if (changed) 
                 {
                     ListOfItems(catId);
@@ -1143,6 +1171,7 @@ namespace Ui
                 FormSalesOfTheDay f = new FormSalesOfTheDay(datasource);
                 f.isAdmin = person.IsAdmin(empId);
                 f.ShowDialog();
+                f.Dispose();
             }
         }
 
@@ -1157,6 +1186,7 @@ namespace Ui
                 f.ShowDialog();
 
                 int custId = f.selectedCustomerId;
+                f.Dispose();
                 if (custId == 0) return;
 
                 if (custId == 1) {
@@ -1167,6 +1197,7 @@ namespace Ui
                     f2.empId = empId;
                     f2.custId = custId;
                     f2.ShowDialog();
+                    f2.Dispose();
                 }
             }
         }
@@ -1186,6 +1217,7 @@ namespace Ui
                 FormStocksTransfer f = new FormStocksTransfer(datasource);
                 f.empId = empId;
                 f.ShowDialog();
+                f.Dispose();
             }
         }
 
@@ -1204,6 +1236,7 @@ namespace Ui
                 // get the saved transaction Id
                 int trxId = f.trxId;
                 int newTrxId = f.newTrxId;
+                f.Dispose();
                 if (trxId == 0) return;
 
                 string customer = CustomerSavedInvoice(trxId, true);

@@ -49,6 +49,7 @@ namespace Ui
         {
             FormVendorList f = new FormVendorList(datasource);
             f.ShowDialog();
+            f.Dispose();
             if (f.selectedId == 0) return;
             vendorId = f.selectedId;
             lblVendor.Text = u.UiString(f.selectedItem);
@@ -65,6 +66,7 @@ namespace Ui
             FormVendorItemList f = new FormVendorItemList(datasource);
             f.vendorId = vendorId;
             f.ShowDialog();
+            f.Dispose();
             if (f.selectedId == 0) return;
             itemId = f.selectedId;
             lblItem.Text = u.UiString(item.GetItemCode(itemId) + " " + item.GetItemName(itemId));

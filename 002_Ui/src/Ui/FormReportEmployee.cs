@@ -74,6 +74,7 @@ namespace Ui
             f.StartPosition = FormStartPosition.CenterParent;
             f.ShowDialog();
             empId = f.selectedId;
+            f.Dispose();
             lblName.Text = "User: " + u.UiString(person.GetNickname(empId));
             LoadTimekeeping();
         }

@@ -192,6 +192,7 @@ namespace Ui
             f.StartPosition = FormStartPosition.CenterParent;
             f.ShowDialog();
             itemId = f.selectedId;
+            f.Dispose();
             isGet = true;
             LoadItem();
         }

@@ -94,6 +94,7 @@ namespace Ui
                 f.ShowDialog();
                 selectedId = f.selectedId;
                 lblName.Text = "Vendor: " + u.UiString(f.selectedItem);
+                f.Dispose();
             }
             else
             {
@@ -102,6 +103,7 @@ namespace Ui
                 f.ShowDialog();
                 selectedId = f.selectedId;
                 lblName.Text = "Item: " + u.UiString(f.selectedItem);
+                f.Dispose();
             }
             LoadPurchases();
         }

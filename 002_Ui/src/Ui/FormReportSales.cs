@@ -95,6 +95,7 @@ namespace Ui
                 f.ShowDialog();
                 personId = f.selectedCustomerId;
                 lblName.Text = "Customer: " + u.UiString(person.GetNickname(personId));
+                f.Dispose();
             }
             else
             {
@@ -104,6 +105,7 @@ namespace Ui
                 f.ShowDialog();
                 personId = f.selectedId;
                 lblName.Text = "User: " + u.UiString(person.GetNickname(personId));
+                f.Dispose();
             }
             LoadSales();
         }

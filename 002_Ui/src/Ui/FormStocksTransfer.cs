@@ -53,6 +53,7 @@ namespace Ui
         {
             FormItemListShort f = new FormItemListShort(datasource);
             f.ShowDialog();
+            f.Dispose();
             if (f.selectedId == 0) return;
             itemId = f.selectedId;
             lblItem.Text = f.selectedItem;

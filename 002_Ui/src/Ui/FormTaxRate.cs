@@ -97,6 +97,7 @@ namespace Ui
             FormTax ft = new FormTax(datasource);
             ft.isPercent = isPercent;
             ft.ShowDialog();
+            ft.Dispose();
             // Reloading shows the added entry but also drops any unsaved Active ticks.
             LoadTaxes();
         }
@@ -111,6 +112,7 @@ namespace Ui
             ft.taxId = Convert.ToInt32(taxes.Rows[grdExtra.CurrentRow.Index][0]);
             ft.isPercent = isPercent;
             ft.ShowDialog();
+            ft.Dispose();
             LoadTaxes();
         }
 

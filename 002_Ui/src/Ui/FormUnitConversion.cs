@@ -46,6 +46,7 @@ namespace Ui
             f.Location = new Point(this.Location.X + 70, this.Location.Y + 110);
             f.itemId = itemId;
             f.ShowDialog();
+            f.Dispose();
             LoadConversions();
         }
 
@@ -54,6 +55,7 @@ namespace Ui
             FormItemListShort f = new FormItemListShort(datasource);
             f.Location = new Point(this.Location.X + 70, this.Location.Y - 70);
             f.ShowDialog();
+            f.Dispose();
 
             // 0 means the picker closed without a choice, so the current item and grid are kept.
             if (f.selectedId == 0)

@@ -157,6 +157,7 @@ namespace Ui
             FormItem frm = new FormItem(ref datasource);
             frm.vendorId = vendorId;
             frm.ShowDialog();
+            frm.Dispose();
             LoadItems();
         }
         /// <summary>
