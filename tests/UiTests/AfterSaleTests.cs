@@ -153,6 +153,12 @@ namespace UiTests
                 h.MakeItems();
                 Sell(h, 1, 50, 0, 2, 1);   // 2 apples and a loaf: 22.50
                 FormMain3 m = h.StartAsAdmin();
+                h.On<FormCategory>(f =>
+                {
+                    Harness.SelectRow(Harness.Find<DataGridView>(f, "grdCategories"), 0);
+                    Harness.Click(f, "btnOk");
+                });
+                Harness.Click(m, "btnCategory");
                 OnSales(h, "btnReturn", "1: 1 Customer 22.50");
                 string shown = null;
                 h.On<FormCheckout2>(f =>
@@ -183,12 +189,6 @@ namespace UiTests
                 Assert.Equal("2", Convert.ToString(t.LoadInvoiceItems(1).Rows[0][6]));
                 Assert.Equal(1, t.GetReferredId(2));
                 Assert.Equal(30, t.LoadTransactionAmount(2));
-                h.On<FormCategory>(f =>
-                {
-                    Harness.SelectRow(Harness.Find<DataGridView>(f, "grdCategories"), 0);
-                    Harness.Click(f, "btnOk");
-                });
-                Harness.Click(m, "btnCategory");
                 var list = Harness.Find<DataGridView>(m, "grdItems");
                 // Apples kept (8), the loaf back (10), one milk out (9).
                 Assert.Equal("8 10 9", list[3, 0].Value + " " + list[3, 1].Value + " " + list[3, 2].Value);

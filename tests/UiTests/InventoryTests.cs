@@ -111,6 +111,9 @@ namespace UiTests
                     Harness.Click(f, "btnSetQty");
                     DataGridView g = Harness.Find<DataGridView>(f, "grdHistory");
                     hist = new[] { g[1, 0].Value, g[2, 0].Value, g[3, 0].Value, g[4, 0].Value };
+                    Harness.SetText(f, "txtCount", "abc");
+                    Harness.SetText(f, "txtReason", "typo");
+                    Harness.Click(f, "btnSetQty");
                     f.Close();
                 });
                 Harness.Click(m, "btnDetails");
@@ -290,6 +293,16 @@ namespace UiTests
                 Harness.Click(m, "btnDetails");
                 Assert.Equal(1, it.LoadSetInventory(itemId).Rows.Count);
                 Assert.Equal(24.0, Row(m, 0)[3]);
+                h.On<FormConversions>(f =>
+                {
+                    Harness.SelectRow(Harness.Find<DataGridView>(f, "grdUnits"), 1);   // the list shows piece
+                    Harness.Click(f, "btnBase");
+                    Harness.SelectRow(Harness.Find<DataGridView>(f, "grdUnits"), 0);   // box becomes the largest unit
+                    Harness.Click(f, "btnMax");
+                    f.Close();
+                });
+                Harness.Click(m, "btnConversions");
+                Assert.Equal(new object[] { "N1 name piece", 24.0 }, new[] { Row(m, 0)[0], Row(m, 0)[3] });
                 h.Verify();
             }
         }

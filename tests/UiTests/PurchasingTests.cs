@@ -156,7 +156,6 @@ namespace UiTests
                     Harness.Click(f, "btnSave");
                 });
                 Harness.ClickMenu(m, "mnuTransfer");
-                ShowCategory(h, m);
 
                 Assert.Equal(0, savedWithoutRemarks);
                 Assert.Equal(6.0, Cell(m, 3, 0));

@@ -117,6 +117,22 @@ namespace Ui
         private void btnMax_Click(object sender, EventArgs e)
         {
             if (CurrentUnit() == 0) return;
+            // The last count is kept in the largest unit (columns 0 unit id, 1 count, 2 count id),
+            // so it is converted to the new one first.
+            DataTable r = item.GetResetValues(itemId);
+            if (r.Rows.Count > 0)
+            {
+                int maxUid = Convert.ToInt32(r.Rows[0][0]);
+                double qty = Convert.ToDouble(r.Rows[0][1]);
+                double factor = maxUid == CurrentUnit() ? 1 : item.GetConversion(itemId, maxUid, CurrentUnit());
+                if (factor == 0 && qty != 0)
+                {
+                    MessageBox.Show("Please create a " + item.GetUnitName(maxUid) + " to " + item.GetUnitName(CurrentUnit()) +
+                        " conversion. Or in reverse.", item.GetItemName(itemId));
+                    return;
+                }
+                item.UpdateResetQty(itemId, qty * factor, Convert.ToInt32(r.Rows[0][2]), CurrentUnit());
+            }
             item.SetMaxUnit(itemId, CurrentUnit());
             Changed();
         }

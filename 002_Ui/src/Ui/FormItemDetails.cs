@@ -166,11 +166,11 @@ namespace Ui
 
         private void btnSetQty_Click(object sender, EventArgs e)
         {
-            if (txtCount.Text.Trim() == string.Empty) { txtCount.Select(); return; }
+            double count;
+            if (!double.TryParse(u.Uncomma(txtCount.Text), out count)) { txtCount.Select(); return; }
             if (cboCountUnit.SelectedIndex < 0) { cboCountUnit.Select(); return; }
             if (txtReason.Text.Trim() == string.Empty) { txtReason.Select(); return; }
 
-            double count = u.ToDouble(txtCount.Text);
             int uid = unitIds[cboCountUnit.SelectedIndex];
             int maxUid = item.GetMaxUnitId(itemId);
             double maxQty = ToUnit(count, uid, maxUid);

@@ -425,6 +425,7 @@ namespace Ui
                 var f = new FormUnitConversion(datasource);
                 f.ShowDialog();
                 f.Dispose();
+                RefreshGrid();
 
                 grdItems.Select();
             }
@@ -754,6 +755,7 @@ namespace Ui
                     f2.oldTrxId = trxId;
                     f2.ShowDialog();
                     f2.Dispose();
+                    RefreshGrid();
 
                     grdItems.Select();
                 }
@@ -1218,6 +1220,7 @@ namespace Ui
                 f.empId = empId;
                 f.ShowDialog();
                 f.Dispose();
+                RefreshGrid();
             }
         }
 
