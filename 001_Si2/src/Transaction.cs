@@ -649,7 +649,7 @@ namespace Si2
 		{
 			sql = "SELECT sum(TransactionItem.netAmount) FROM Transactionx, TransactionItem "+
 				" WHERE Transactionx.customerId=" + custId.ToString() + " AND Transactionx.id = TransactionItem.transactionId" +
-				" AND Transactionx.payment=0;";
+				" AND Transactionx.payment=0 AND Transactionx.currentId=0;";
 
 			object objX = datasource.ExecScalar(sql);
 			if(System.Convert.IsDBNull(objX))

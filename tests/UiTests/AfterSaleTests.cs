@@ -260,7 +260,8 @@ namespace UiTests
             {
                 h.MakeItems();
                 new Si2.Person(h.Db).NewPerson(0, "Buyer", "Ann", "", "Zed", DateTime.Today, "", "", "", "");
-                Sell(h, 3, 0, 0, 2, 1);
+                Sell(h, 3, 0, 0, 2, 1);        // 1: credit 22.50
+                Sell(h, 3, 0, 1, 0, 1);        // 2: exchanges 1 on credit for a loaf, 12.50
                 FormMain3 m = h.StartAsAdmin();
                 h.On<FormCustomer>(f =>
                 {
@@ -283,9 +284,9 @@ namespace UiTests
                     f.Close();
                 });
                 Harness.ClickMenu(m, "mnuCustPayment");
-                Assert.Equal("Customer: Zed Balance: 22.50", before);
+                Assert.Equal("Customer: Zed Balance: 12.50", before);
                 Assert.Equal(0, rowsAfterEmpty);
-                Assert.Equal("Credit: 22.50 Payments: 10.00 Balance: 12.50 1 10.00 admin", after);
+                Assert.Equal("Credit: 12.50 Payments: 10.00 Balance: 2.50 1 10.00 admin", after);
                 Assert.Equal(10, new Si2.Transaction(h.Db).CustPayment(3));
                 h.Verify();
             }
