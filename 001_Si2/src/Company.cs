@@ -43,7 +43,8 @@ namespace Si2
 
 
             sql = "UPDATE InvoiceNumber SET isCurrent= false WHERE isCurrent= true;";
-            if (datasource.ExecSQL(sql))
+            // With no current numbering the update changes no row, and the new one is still added.
+            if (datasource.ExecSQL(sql) || datasource.ExecScalar("SELECT id FROM InvoiceNumber WHERE isCurrent= true;") == null)
             {
                 sql = "INSERT INTO InvoiceNumber(dateSet, userId, invPrefix, startingInvoice, isCurrent) VALUES('" + DateTime.Now.ToString() + "', " + uid.ToString() + ", '" + (invPrefix ?? string.Empty).Replace("'", "''") + "'," + invStart.ToString() + ", true)";
                 return datasource.ExecSQL(sql);

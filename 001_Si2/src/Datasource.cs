@@ -104,6 +104,7 @@ namespace Si2
                     }
                     rowCount++;
                 }
+                sqlRdr.Close();
 
             }
             catch

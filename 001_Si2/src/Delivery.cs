@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 
 namespace Si2
 {
@@ -35,8 +36,8 @@ namespace Si2
                 if (deliveryId == 0) { return false; } //delivery id is generated through auto increment, returns 0 if error occurs
                 for (int i = 0; i < itemId.Length; i++)
                 {
-                    sql = "INSERT INTO DeliveryItem(deliveryId, itemId, qty, unitId, cost) VALUES(" + deliveryId.ToString() + ", " + itemId[i].ToString() + ", " + qty[i].ToString() + ", " + uids[i].ToString() + ", " + cost[i].ToString() + ")";
-                    isSuccess = datasource.ExecSQL(sql);
+                    sql = "INSERT INTO DeliveryItem(deliveryId, itemId, qty, unitId, cost) VALUES(" + deliveryId.ToString() + ", " + itemId[i].ToString() + ", " + qty[i].ToString(CultureInfo.InvariantCulture) + ", " + uids[i].ToString() + ", " + cost[i].ToString(CultureInfo.InvariantCulture) + ")";
+                    isSuccess &= datasource.ExecSQL(sql);
                 }
             }
 
@@ -45,7 +46,7 @@ namespace Si2
         }
         private int GetDeliveryId(int poId)
         {
-            sql = "SELECT id FROM Delivery WHERE poId=" + poId.ToString();
+            sql = "SELECT id FROM Delivery WHERE poId=" + poId.ToString() + " ORDER BY id DESC";
             object obj = datasource.ExecScalar(sql);
             if (Convert.IsDBNull(obj)) { return 0; } else { return Convert.ToInt32(obj); }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Si2 {
 	public class Item {
@@ -53,11 +54,11 @@ namespace Si2 {
 		public bool SetPrice(int itemId, double purchase, int unitId, double selling, int personId, bool hasPrice) {
 			if (!hasPrice) {
 				sql = "INSERT INTO ItemUnitPrice(itemId, purchase, unitId, selling, empId, datePriced, isCurrentPrice) VALUES(";
-				sql += itemId.ToString() + ", " + purchase.ToString() + ", " + unitId.ToString() + ", " + selling.ToString() + ", " + personId.ToString() + ", '" + 
+				sql += itemId.ToString() + ", " + purchase.ToString(CultureInfo.InvariantCulture) + ", " + unitId.ToString() + ", " + selling.ToString(CultureInfo.InvariantCulture) + ", " + personId.ToString() + ", '" + 
 							u.MyDateTime(DateTime.Now) + "', " + true.ToString() + ")";
 			}
 			else {
-				sql = "UPDATE ItemUnitPrice SET purchase=" + purchase.ToString() + ", selling= " + selling.ToString() + ", empId=" + personId.ToString() + ", datePriced='" + 
+				sql = "UPDATE ItemUnitPrice SET purchase=" + purchase.ToString(CultureInfo.InvariantCulture) + ", selling= " + selling.ToString(CultureInfo.InvariantCulture) + ", empId=" + personId.ToString() + ", datePriced='" + 
 							u.MyDateTime(DateTime.Now) + "' WHERE itemId= " + itemId.ToString() + " AND unitId=" + unitId.ToString(); 
 			}
 			return datasource.ExecSQL(sql);
@@ -174,7 +175,7 @@ namespace Si2 {
 		}
 		
 		public bool NewDiscount(double amount, string description) {
-			sql = "INSERT INTO Discount(description, amount) VALUES('" + u.SqlString(description) + "', " + amount.ToString() + ")";
+			sql = "INSERT INTO Discount(description, amount) VALUES('" + u.SqlString(description) + "', " + amount.ToString(CultureInfo.InvariantCulture) + ")";
 			return datasource.ExecSQL(sql);
 		}
 		
@@ -211,7 +212,7 @@ namespace Si2 {
 			DateTime d = DateTime.Now;
 			bool ok = false;
 			sql = "INSERT INTO ResetInventory(empId, itemId, prevQuantity, currQuantity,  reason, dateReset, unitId, prevUid) VALUES(";
-			sql += empId.ToString() + ", " + itemId.ToString() + ", " + prevQty.ToString() + ", " + currQty.ToString() + ", '" + 
+			sql += empId.ToString() + ", " + itemId.ToString() + ", " + prevQty.ToString(CultureInfo.InvariantCulture) + ", " + currQty.ToString(CultureInfo.InvariantCulture) + ", '" + 
 				   u.SqlString(reason) + "', '" + d.ToString() + "', " + uid.ToString() + ", " + uidPrev.ToString() + ")";
 			ok = datasource.ExecSQL(sql);
 			if (!ok) return ok;
@@ -219,7 +220,7 @@ namespace Si2 {
 			sql = "SELECT id FROM ResetInventory WHERE itemId=" + itemId.ToString() + " ORDER BY id DESC;";
 			int resetId = Convert.ToInt32(datasource.GetData(sql).Rows[0][0]);
 			if (ok) {
-				sql = "UPDATE Item SET resetId= " + resetId.ToString() + ", resetQty=" + maxUnitQty.ToString() +
+				sql = "UPDATE Item SET resetId= " + resetId.ToString() + ", resetQty=" + maxUnitQty.ToString(CultureInfo.InvariantCulture) +
 					   " WHERE id = " + itemId.ToString();
 				ok = datasource.ExecSQL(sql);
 			}
@@ -282,7 +283,7 @@ namespace Si2 {
 		}
 		
 		public bool UpdateResetQty(int itemId, double qty, int resetId, int unitId) {
-			sql = "UPDATE Item SET resetQty=" + qty.ToString() + " WHERE id=" + itemId.ToString();
+			sql = "UPDATE Item SET resetQty=" + qty.ToString(CultureInfo.InvariantCulture) + " WHERE id=" + itemId.ToString();
 			bool ok = datasource.ExecSQL(sql);
 			
 			return ok;			
@@ -320,11 +321,11 @@ namespace Si2 {
 		
 		public bool SetConversion(int iid, int uidFrom, int uidTo, double val, bool hasConversion) {
 			if (hasConversion) {
-				sql = "UPDATE UnitConverter SET equalTo=" + val.ToString() + " WHERE itemId=" + iid.ToString() + " AND unitIdFrom=" + uidFrom.ToString() + " AND unitIdTo=" + uidTo.ToString();
+				sql = "UPDATE UnitConverter SET equalTo=" + val.ToString(CultureInfo.InvariantCulture) + " WHERE itemId=" + iid.ToString() + " AND unitIdFrom=" + uidFrom.ToString() + " AND unitIdTo=" + uidTo.ToString();
 			}
 			else {
 				sql = "INSERT INTO UnitConverter(itemId, unitIdFrom, unitIdTo, equalTo) VALUES(" + iid.ToString() + ", " + uidFrom.ToString() + ", " + 
-					uidTo.ToString() + ", " + val.ToString() + ")"; 
+					uidTo.ToString() + ", " + val.ToString(CultureInfo.InvariantCulture) + ")"; 
 			}
 			return datasource.ExecSQL(sql);
 		}
@@ -482,7 +483,7 @@ namespace Si2 {
 		}
 
 		public bool SetDamage(int uid, double qty) {
-			sql = "UPDATE ItemUnit SET damageSetDate ='" + DateTime.Today.ToShortDateString() + "',  damageQty=" + qty.ToString() + " WHERE id=" + uid.ToString();
+			sql = "UPDATE ItemUnit SET damageSetDate ='" + DateTime.Today.ToShortDateString() + "',  damageQty=" + qty.ToString(CultureInfo.InvariantCulture) + " WHERE id=" + uid.ToString();
 			return Convert.ToBoolean(datasource.ExecSQL(sql));
 		}
 		public DataTable LoadOnHoldItems() {
@@ -495,7 +496,7 @@ namespace Si2 {
 		}
 		public bool SetOnHoldItem(int uid, double qty, string details) {
 			int iid = GetItemId(uid);
-			sql = "INSERT INTO ItemHold(unitId, qty, holdReason, itemId) VALUES(" + uid.ToString() + ", " + qty.ToString() + ", '" + u.SqlString(details) + "', " + iid.ToString() + ")";
+			sql = "INSERT INTO ItemHold(unitId, qty, holdReason, itemId) VALUES(" + uid.ToString() + ", " + qty.ToString(CultureInfo.InvariantCulture) + ", '" + u.SqlString(details) + "', " + iid.ToString() + ")";
 			return datasource.ExecSQL(sql);
 		}
 		public bool DelOnHoldItem(int id) {

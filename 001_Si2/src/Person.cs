@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Si2 {
 	public class Person {
@@ -15,7 +16,7 @@ namespace Si2 {
 		
 		public int CheckCode(string code, int empId) {
 			
-			string encCode = enc.EncryptString(u.SqlString(code));
+			string encCode = enc.EncryptString(code);
 			sql = " SELECT id FROM PERSON WHERE code='" + encCode + "' AND id=" + empId.ToString() + " AND personType= 1;";
 			object result = datasource.ExecScalar(sql);
 			if (Convert.IsDBNull(result))
@@ -119,7 +120,7 @@ namespace Si2 {
 		
 		public bool SetEmployeeExtra(int personId, bool isAdmin, double creditLimit) {
 			int admin = Convert.ToInt32(isAdmin);
-			sql = "UPDATE Person SET creditLimit= " + creditLimit.ToString() + ", isAdmin=" + admin.ToString() + " WHERE id= " +
+			sql = "UPDATE Person SET creditLimit= " + creditLimit.ToString(CultureInfo.InvariantCulture) + ", isAdmin=" + admin.ToString() + " WHERE id= " +
 			      personId.ToString();
 			return datasource.ExecSQL(sql);
 		}
@@ -127,7 +128,7 @@ namespace Si2 {
 		public bool SetCustomerExtra(int personId, bool isSenior, string cardId, string dateIssued, string placeIssued, double creditLimit) {
 			int isSc = Convert.ToInt32(isSenior);
 			sql = "UPDATE Person SET isSc=" + isSc.ToString() + ", cardId='" + u.SqlString(cardId) + "', dateIssued='" + u.SqlString(dateIssued) + "', issuedAt= '" +
-					u.SqlString(placeIssued) + "', creditLimit=" + creditLimit.ToString() + " WHERE id=" + personId.ToString();
+					u.SqlString(placeIssued) + "', creditLimit=" + creditLimit.ToString(CultureInfo.InvariantCulture) + " WHERE id=" + personId.ToString();
 			return datasource.ExecSQL(sql);
 		}
 		

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Si2
 {
@@ -32,14 +33,13 @@ namespace Si2
 				this.t = this.datasource.GetData(sql);
 		
 				if (this.t.Rows.Count>0){
-					// Columns read by position: 0 is item id, 2 is quantity, 3 is unit id. The
-					// result reflects only the last item insert, and an order with no items
-					// returns false even though the header row was written.
+					// Columns read by position: 0 is item id, 2 is quantity, 3 is unit id. Any
+					// failed item insert makes the result false.
+					success = true;
 					for(int i=0; i<orderedItems.Rows.Count; i++){
-						// Double.ToString follows the current culture, so a decimal comma would
-						// split the quantity into two SQL values.
-						this.sql = "INSERT INTO PurchaseOrderItem(poId, itemId, unitId, qty) VALUES(" + Convert.ToInt32(this.t.Rows[0][0]).ToString() + ", " + Convert.ToInt32(orderedItems.Rows[i][0]).ToString() + ", " + Convert.ToInt32(orderedItems.Rows[i][3]).ToString() +",  " + Convert.ToDouble(orderedItems.Rows[i][2]).ToString() + ")";
-						success = this.datasource.ExecSQL(this.sql);
+						// The quantity is written with a decimal point whatever the current culture.
+						this.sql = "INSERT INTO PurchaseOrderItem(poId, itemId, unitId, qty) VALUES(" + Convert.ToInt32(this.t.Rows[0][0]).ToString() + ", " + Convert.ToInt32(orderedItems.Rows[i][0]).ToString() + ", " + Convert.ToInt32(orderedItems.Rows[i][3]).ToString() +",  " + Convert.ToDouble(orderedItems.Rows[i][2]).ToString(CultureInfo.InvariantCulture) + ")";
+						success &= this.datasource.ExecSQL(this.sql);
 					}
 				}
 			}
@@ -70,8 +70,8 @@ namespace Si2
 			// All orders are fetched and then filtered in memory by poDate.
 			this.sql = "SELECT id, vendorId, poDate FROM PurchaseOrder ORDER BY id DESC;";
 			DataTable thisTable = this.datasource.GetData(this.sql);
-			// Delete leaves rows in the collection, so this count is reduced on each delete to
-			// stop the loop early. Later rows are never examined and stay in the table.
+			// Delete removes a row that GetData added at once, so the index and this count step
+			// back to look at the row that moved into its place.
 			int iTerminate = thisTable.Rows.Count;
 		
 			for(int i=0; i<iTerminate; i++){
@@ -106,9 +106,8 @@ namespace Si2
 			int iTerminate = thisTable.Rows.Count;
 		
 			for(int i=0; i<iTerminate; i++){
-				// The upper bound is to plus one day with its time kept, unlike the midnight bound
-				// used for orders.
-				if((Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(from) < 0) || (Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(to.AddDays(1.0)) >= 0)){
+				// The upper bound is midnight after to, as for orders.
+				if((Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(from) < 0) || (Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(to.Date.AddDays(1.0)) >= 0)){
 					thisTable.Rows[i].Delete();
 					i--;
 					iTerminate--;
@@ -125,7 +124,7 @@ namespace Si2
 			int iTerminate = thisTable.Rows.Count;
 		
 			for(int i=0; i<iTerminate; i++){
-				if((Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(from) < 0) || (Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(to.AddDays(1.0)) >= 0)){
+				if((Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(from) < 0) || (Convert.ToDateTime(thisTable.Rows[i][0]).CompareTo(to.Date.AddDays(1.0)) >= 0)){
 					thisTable.Rows[i].Delete();
 					i--;
 					iTerminate--;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Si2
 {
@@ -24,10 +25,10 @@ namespace Si2
 			// Doubling single quotes keeps the description a single SQL string literal.
 			string safeDescription = (description ?? string.Empty).Replace("'", "''");
 			if(taxId > 0)
-				this.sql = "UPDATE Tax SET description='" + safeDescription + "', rate = " + rate.ToString() + " WHERE id =" + taxId.ToString();
+				this.sql = "UPDATE Tax SET description='" + safeDescription + "', rate = " + rate.ToString(CultureInfo.InvariantCulture) + " WHERE id =" + taxId.ToString();
 			else
 			{
-				this.sql = "INSERT INTO Tax(description, rate, isPercent) VALUES('" + safeDescription + "', " + rate.ToString() + ", " + isPercent.ToString() + ")";
+				this.sql = "INSERT INTO Tax(description, rate, isPercent) VALUES('" + safeDescription + "', " + rate.ToString(CultureInfo.InvariantCulture) + ", " + isPercent.ToString() + ")";
 			}
 			return this.datasource.ExecSQL(this.sql);
 		}

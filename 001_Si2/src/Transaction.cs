@@ -1,4 +1,5 @@
 using System.Data;
+using System.Globalization;
 
 namespace Si2
 {
@@ -20,7 +21,8 @@ namespace Si2
 		/// <summary>
 		/// Saves one sale, return or exchange with its items. A payment of 0 marks a credit sale;
 		/// returnedInv is 0 for a plain sale, otherwise the id of the transaction being replaced.
-		/// Returns false only when the new row cannot be read back.
+		/// Returns false when the sale or one of its items is not saved, or the new row cannot be
+		/// read back.
 		/// </summary>
 		public bool NewTransaction(int empId, int custId, double payment, 
 			System.DateTime transactionDate, DataTable item, int invPrefixId, int invoiceNumb, int returnedInv, string remStocksTransfer )
@@ -30,10 +32,11 @@ namespace Si2
 			//add in Transactionx table
 			sql = "INSERT INTO Transactionx(empId, customerId, payment, transactionDate, invoiceIdPrefix, stocksTransferRemarks) VALUES(" 
 				+ empId.ToString() + ", " + custId.ToString() + ", "
-				+ payment.ToString() + ", '" + u.MyDateTime(transactionDate) + "', " + invPrefixId.ToString() + ", '" + u.SqlString(remStocksTransfer)+"');";
+				+ payment.ToString(CultureInfo.InvariantCulture) + ", '" + u.MyDateTime(transactionDate) + "', " + invPrefixId.ToString() + ", '" + u.SqlString(remStocksTransfer)+"');";
 			
-			// If the header insert fails, nothing else runs and the method still returns true.
-			if(datasource.ExecSQL(sql))
+			// If the header insert fails, nothing else runs and the method returns false.
+			flag = datasource.ExecSQL(sql);
+			if(flag)
 			{
 				//find transactionId
 				sql = "SELECT id, transactionDate FROM Transactionx WHERE empId= " 
@@ -77,17 +80,16 @@ namespace Si2
 							" unitId, invoiceNumb, cost) VALUES(" 
 							+ trxId.ToString() + "," 
 							+ System.Convert.ToInt32(item.Rows[i][0]).ToString() + ","
-							+ System.Convert.ToDouble(item.Rows[i][1]).ToString() + ","
-							+ System.Convert.ToDouble(item.Rows[i][2]).ToString() + ","
-							+ System.Convert.ToDouble(item.Rows[i][3]).ToString() + ","
-							+ System.Convert.ToDouble(item.Rows[i][4]).ToString() + ","
-							+ System.Convert.ToDouble(item.Rows[i][5]).ToString() + ", "
+							+ System.Convert.ToDouble(item.Rows[i][1]).ToString(CultureInfo.InvariantCulture) + ","
+							+ System.Convert.ToDouble(item.Rows[i][2]).ToString(CultureInfo.InvariantCulture) + ","
+							+ System.Convert.ToDouble(item.Rows[i][3]).ToString(CultureInfo.InvariantCulture) + ","
+							+ System.Convert.ToDouble(item.Rows[i][4]).ToString(CultureInfo.InvariantCulture) + ","
+							+ System.Convert.ToDouble(item.Rows[i][5]).ToString(CultureInfo.InvariantCulture) + ", "
 							+ System.Convert.ToInt32(item.Rows[i][6]).ToString()+", "
 							+ invoiceNumb.ToString() + ", " +
-							System.Convert.ToDouble(item.Rows[i][7]).ToString() + ");";
-						// Only the result of the last insert survives in flag; an earlier failure
-						// is overwritten by a later success.
-						flag = datasource.ExecSQL(sql);
+							System.Convert.ToDouble(item.Rows[i][7]).ToString(CultureInfo.InvariantCulture) + ");";
+						// A failed insert keeps flag false, whatever the later ones give.
+						flag &= datasource.ExecSQL(sql);
 					}
 
 				}
@@ -678,11 +680,11 @@ namespace Si2
 			if(pmtId == 0)
 			{
 				sql = "INSERT INTO CustPayment(empId, custId, pmtDate, pmtAmount) VALUES("+empId.ToString()
-					+", " +custId.ToString() + ", '" + System.DateTime.Now.ToString() + "', " + amt.ToString() +");";
+					+", " +custId.ToString() + ", '" + System.DateTime.Now.ToString() + "', " + amt.ToString(CultureInfo.InvariantCulture) +");";
 			}
 			else
 			{
-				sql = "UPDATE CustPayment SET empId= " + empId.ToString() + ", pmtAmount=" + amt.ToString()
+				sql = "UPDATE CustPayment SET empId= " + empId.ToString() + ", pmtAmount=" + amt.ToString(CultureInfo.InvariantCulture)
 					+ " WHERE id= " + pmtId.ToString() + ";";
 			}
 			return datasource.ExecSQL(sql);

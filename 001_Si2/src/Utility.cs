@@ -14,7 +14,7 @@ namespace Si2
 		/// </summary>
 		public string SqlString(string s)
 		{
-			s.Trim();
+			s = s.Trim();
 			s = s.Replace("'", "`");
 			return s;
 		}

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace UiTests
@@ -50,7 +52,10 @@ namespace UiTests
                 Assert.Equal("False", day.Rows[0][0]);
                 Assert.NotEqual("", day.Rows[0][1]);
 
+                // Without a current numbering the first prefix is still set.
+                h.Db.ExecSQL("UPDATE InvoiceNumber SET isCurrent= false;");
                 Assert.True(company.ResetInvoice(2, "AB", 50));
+                Assert.Equal("AB", new Si2.Transaction(h.Db).InvoicePrefix());
                 Assert.False(company.ResetInvoice(2, "AB", 60));
                 Assert.Equal(2, company.GetInvoicePrefixId("AB"));
                 Assert.Equal(0, company.GetInvoicePrefixId("ZZ"));
@@ -63,6 +68,32 @@ namespace UiTests
                 new Si2.Transaction(h.Db).NewTransaction(2, 1, 10, DateTime.Now, Lines(10), 2, 1, 0, "");
                 Assert.Equal(1, company.InvoiceNumberCount("AB"));
                 Assert.Equal(0, company.InvoiceNumberCount(""));
+            }
+        }
+
+        [Fact]
+        public void DeliveriesKeepTheirOwnLinesAndFractionsUnderADecimalCommaCulture()
+        {
+            using (var h = new Harness())
+            {
+                var delivery = new Si2.Delivery(h.Db);
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                bool[] saved;
+                try
+                {
+                    // Two deliveries of order 1: the second one's line is its own.
+                    saved = new[] {
+                        delivery.NewDelivery(2, 1, new[] { 1 }, new[] { 2.5 }, new[] { 1 }, new[] { 1.25 }, ""),
+                        delivery.NewDelivery(2, 1, new[] { 2 }, new[] { 1.0 }, new[] { 2 }, new[] { 3.0 }, ""),
+                        new Si2.Tax(h.Db).NewTax("VAT", 12.5, 0, true) };
+                }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
+                Assert.Equal(new[] { true, true, true }, saved);
+                DataTable lines = h.Db.GetData("SELECT deliveryId, qty, cost FROM DeliveryItem ORDER BY id");
+                Assert.Equal(new object[] { "1", "2.5", "1.25" }, lines.Rows[0].ItemArray);
+                Assert.Equal(new object[] { "2", "1", "3" }, lines.Rows[1].ItemArray);
+                Assert.Equal("12.5", new Si2.Tax(h.Db).LoadTax(0, true).Rows[0][2]);
             }
         }
 
