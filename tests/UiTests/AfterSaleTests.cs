@@ -36,7 +36,7 @@ namespace UiTests
                 Harness.Find<PrintPreviewControl>(f, "ppcReceipt").Refresh();
                 f.BeginInvoke((MethodInvoker)delegate
                 {
-                    page[0] = Page(f);
+                    for (int i = 0; i < page.Length; i++) page[i] = Page(f);
                     Harness.Click(f, "btnPrint");
                     f.Close();
                 });
@@ -123,11 +123,13 @@ namespace UiTests
                 h.MakeItems();
                 Sell(h, 1, 50, 0, 2, 3);
                 FormMain3 m = h.StartAsAdmin();
-                var page = new Bitmap[1];
+                var page = new Bitmap[2];
                 OnSales(h, "btnPrint", "1: 1 Customer 47.50");
                 OnReceipt(h, page);
                 Harness.ClickMenu(m, "mnuSales");
                 Bitmap p = page[0];
+                // Drawn a second time, the page is the same.
+                Assert.True(Dark(p).Cast<bool>().SequenceEqual(Dark(page[1]).Cast<bool>()));
                 Assert.True(Shows(p, "Customer: Customer", 300, StringAlignment.Center));
                 Assert.True(Shows(p, "Transaction Number: 1"));
                 Assert.False(Shows(p, "Return / Exchange Transaction"));

@@ -78,7 +78,8 @@ namespace UiTests
                 ChooseCategory(h, m, "Soaps");
                 h.On<FormPurchaseOrder>(f => { Harness.Click(f, "btnVendor"); Harness.Click(f, "btnItem"); f.Close(); });
                 h.On<FormVendorList>(f => Harness.Key(f, "grdVendors", Keys.Enter));
-                h.On<FormVendorItemList>(f => { Harness.Click(f, "btnNew"); f.Close(); });
+                // Enter on the still empty list chooses nothing.
+                h.On<FormVendorItemList>(f => { Harness.Key(f, "grdItems", Keys.Enter); Harness.Click(f, "btnNew"); f.Close(); });
                 h.On<FormItem>(f =>
                 {
                     Harness.SetText(f, "txtCode", "S1");

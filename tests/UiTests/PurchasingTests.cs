@@ -78,13 +78,14 @@ namespace UiTests
                     openAfter = f.Visible;
                     AddLine<FormVendorItemList>(h, f, 0, "3");
                     AddLine<FormVendorItemList>(h, f, 1, "4");
+                    AddLine<FormVendorItemList>(h, f, 0, "2");
                     Harness.Click(f, "btnSave");
                 });
                 Harness.ClickMenu(m, "mnuPurchaseOrder");
 
                 Assert.Equal(0, savedWithoutLine);
                 Assert.True(openAfter);
-                Assert.Equal(3.0, Cell(m, 6, 0));
+                Assert.Equal(5.0, Cell(m, 6, 0));
                 Assert.Equal(4.0, Cell(m, 6, 1));
                 DataTable orders = po.GetUndelivered();
                 Assert.Equal(1, orders.Rows.Count);

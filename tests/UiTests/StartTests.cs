@@ -32,6 +32,7 @@ namespace UiTests
                 h.On<FormLogin>(f =>
                 {
                     login = f;
+                    Assert.Equal("", Harness.Find<TextBox>(f, "txtPassword").Text);
                     Harness.Find<ComboBox>(f, "cboUser").SelectedItem = "admin";
                     Harness.SetText(f, "txtPassword", "wrong");
                     Harness.Click(f, "btnLogin");
@@ -65,16 +66,28 @@ namespace UiTests
                     Harness.SetText(f, "txtCurrent", "nope");
                     Harness.Click(f, "btnSave");
                     Harness.SetText(f, "txtCurrent", Harness.AdminCode);
+                    // An empty new password is not saved.
+                    Harness.Click(f, "btnSave");
                     Harness.SetText(f, "txtNew", "wxyz");
                     Harness.SetText(f, "txtConfirm", "wxyz");
                     Harness.Click(f, "btnSave");
+                    f.Close();
+                });
+                h.OnMessage("Error: Password");
+                h.OnMessage("Password Changed");
+                Harness.Key(m, "grdItems", Keys.F8);
+                // Changing the password logs nobody in.
+                Assert.Equal(0, h.EmpId);
+
+                h.On<FormLogin>(f =>
+                {
+                    Harness.Find<ComboBox>(f, "cboUser").SelectedItem = "admin";
                     Harness.SetText(f, "txtPassword", Harness.AdminCode);
                     Harness.Click(f, "btnLogin");
                     Harness.SetText(f, "txtPassword", "wxyz");
                     Harness.Click(f, "btnLogin");
+                    Assert.False(f.Visible);
                 });
-                h.OnMessage("Error: Password");
-                h.OnMessage("Password Changed");
                 h.OnMessage("Error: User");
                 Harness.Key(m, "grdItems", Keys.F8);
                 Assert.True(h.EmpId > 0);

@@ -63,10 +63,10 @@ namespace Si2 {
             y = 50;
 
             Rectangle b = new Rectangle(1, y, 847, 32);
-            g.DrawString(header[0], new Font("Verdana", 22), Brushes.Blue, b, sf);
+            using (Font titleFont = new Font("Verdana", 22)) g.DrawString(header[0], titleFont, Brushes.Blue, b, sf);
 
             b = new Rectangle(1, y + 35, 847, 20);
-            g.DrawString(header[1], new Font("Verdana", 12), brush, b, sf);
+            using (Font subtitleFont = new Font("Verdana", 12)) g.DrawString(header[1], subtitleFont, brush, b, sf);
 
             y += 60;
             sf.Alignment = StringAlignment.Near;
@@ -135,7 +135,7 @@ namespace Si2 {
                     // Only the heading row gets a gray border and centered text.
                     if (i == 0) {
                         sf.Alignment = StringAlignment.Center;
-                        g.DrawRectangle(new Pen(Brushes.Gray), r);
+                        g.DrawRectangle(Pens.Gray, r);
                         g.DrawString(body[z], font, brush, r, sf);
                     } else {
                         // Data cells are right aligned, except column 1 in reports 1 and 2 and

@@ -52,7 +52,7 @@ namespace Si2 {
         private void PrintHeader(ref Graphics printImage) {
             r = new Rectangle[header.Length];
             stringFormat.Alignment = StringAlignment.Center;
-            y += 30;
+            y = 30;
             for (int j = 0; j < header.Length; j++) {
                 // Each header line is 15 below the previous one, so the first sits 45 below the
                 // starting y.

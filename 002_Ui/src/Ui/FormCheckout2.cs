@@ -497,7 +497,7 @@ namespace Ui {
                     TotalSales();
 
                     if (isReprinting) {
-                        double transPay = transaction.LoadTransactionPayment(this.invoiceId);
+                        double transPay = transaction.LoadTransactionPayment(invoiceId);
                         // Example: payment 500.00 and net sales 437.50 give change 62.50.
                         double transChange = (transPay - Convert.ToDouble(u.Uncomma(lblNetSales.Text)));
                         lblCash.Text = "Payment: " + u.Comma(transPay.ToString());

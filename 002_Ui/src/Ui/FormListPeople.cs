@@ -59,7 +59,7 @@ namespace Ui
                 // Any key that cannot be turned into a character throws here, and the empty catch
                 // then leaves the selection unchanged.
                 h = Convert.ToChar(e.KeyData);
-                if (Char.IsLetterOrDigit(h) | e.KeyValue > 95 | e.KeyValue < 106)
+                if (Char.IsLetterOrDigit(h) | (e.KeyValue > 95 & e.KeyValue < 106))
                 {
                     // Number pad keys arrive as text such as "NumPad5". Removing the first six
                     // characters leaves "5".

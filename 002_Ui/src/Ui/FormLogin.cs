@@ -84,20 +84,22 @@ namespace Ui
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            empId = empIds[cboUser.SelectedIndex];
-            // The current password is sent untrimmed, while the new one is trimmed. A result of 0
-            // means it did not match.
+            // A local id: changing the password logs nobody in.
+            int empId = empIds[cboUser.SelectedIndex];
+            // Both passwords are trimmed, as SqlString does. A result of 0 means it did not match.
             int codeError = user.CheckCode(u.SqlString(txtCurrent.Text), empId);
             if (codeError == 0)
             {
                 MessageBox.Show("Current password is not equal to the saved password.", "Error: Password");
-                txtPassword.Select();
+                txtCurrent.Select();
                 empId = 0;
             }
             else
             {
+                // An empty new password only moves the focus there: log in refuses an empty one.
+                if (txtNew.Text.Trim().Length == 0) txtNew.Select();
                 // The comparison is case-sensitive and runs after trimming.
-                if (string.Compare(txtNew.Text.Trim(), txtConfirm.Text.Trim()) == 0)
+                else if (string.Compare(txtNew.Text.Trim(), txtConfirm.Text.Trim()) == 0)
                 {
                     if (user.ChangeCode(u.SqlString(txtNew.Text.Trim()), empId))
                     {
@@ -174,7 +176,7 @@ namespace Ui
             this.txtPassword.PasswordChar = '*';
             this.txtPassword.Size = new Size(157, 22);
             this.txtPassword.TabIndex = 1;
-            this.txtPassword.Text = "abcd";
+            this.txtPassword.Text = "";
             // 
             // label1
             // 

@@ -57,6 +57,7 @@ namespace Ui
                 System.Windows.Forms.MessageBox.Show("Sorry, unable to connect to the database.", "Stock Inventory 2");
 
                 this.Close();
+                return;
             }
 
             this.Focus();
@@ -380,7 +381,7 @@ namespace Ui
             else {
                 var f = new FormReportPurchases(datasource);
                 f.Text = f.Text + " By Item Report";
-                f.preparedBy = lblUser.Text.Trim("User: ".ToCharArray());
+                f.preparedBy = lblUser.Text.Substring("User: ".Length);
                 f.ShowDialog();
                 f.Dispose();
 
@@ -396,7 +397,7 @@ namespace Ui
             else {
                 var f = new FormReportPurchases(datasource);
                 f.Text = f.Text + " By Vendor Report";
-                f.preparedBy = lblUser.Text.Trim("User: ".ToCharArray());
+                f.preparedBy = lblUser.Text.Substring("User: ".Length);
                 f.ShowDialog();
                 f.Dispose();
 
@@ -665,6 +666,7 @@ namespace Ui
                             grdItems[6, i].Value = Math.Round(accuAllOk,5) + Convert.ToDouble(grdItems[6, i].Value);
                         }
                         accuAllOk = 0;
+                        dec = 0;
                     }
                 }
                 else grdItems[6, i].Value = Math.Round(dec,3);

@@ -38,8 +38,8 @@ namespace Ui
             ppcReceipt.Document = Receipt();
         }
 
-        // PrintReceipt keeps its running y from one drawing to the next, and the preview takes the
-        // document's print controller for itself, so the preview and each Print get their own receipt.
+        // The preview takes the document's print controller for itself, so the preview and each
+        // Print get their own receipt.
         private System.Drawing.Printing.PrintDocument Receipt()
         {
             return new Si2.PrintReceipt().PrntReceipt(head, refInv, trxDate, t, payment, labl, refInv2);

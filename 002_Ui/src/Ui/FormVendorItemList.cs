@@ -93,9 +93,9 @@ namespace Ui
         }
         private void grdItems_KeyDown(object sender, KeyEventArgs e)
         {
-            // 13 is Enter and 27 is Escape. Enter stores the row's item id before closing; Escape
-            // leaves selectedId as it was.
-            if (e.KeyValue == 13)
+            // 13 is Enter and 27 is Escape. Enter stores the row's item id before closing, and does
+            // nothing on an empty list; Escape leaves selectedId as it was.
+            if (e.KeyValue == 13 & grdItems.CurrentRow != null)
             {
                 selectedId = itemId[grdItems.CurrentRow.Index];
                 Close();
@@ -120,7 +120,7 @@ namespace Ui
                 // A KeyData that carries modifier bits is larger than a char, so this throws; the
                 // empty catch then ignores the key.
                 charpressed = Convert.ToChar(e.KeyData);
-                if (Char.IsLetterOrDigit(charpressed) | e.KeyValue > 95 | e.KeyValue < 106)
+                if (Char.IsLetterOrDigit(charpressed) | (e.KeyValue > 95 & e.KeyValue < 106))
                 {
                     // manage for numpad keys
                     if (Convert.ToString(e.KeyData).Contains("NumPad") )

@@ -64,7 +64,7 @@ namespace Ui
             {
                 // Keys with modifier bits overflow char and are ignored by the empty catch.
                 charpressed = Convert.ToChar(e.KeyData);
-                if (Char.IsLetterOrDigit(charpressed) | e.KeyValue > 95 | e.KeyValue < 106)
+                if (Char.IsLetterOrDigit(charpressed) | (e.KeyValue > 95 & e.KeyValue < 106))
                 {
                     // manage for numpad keys
                     if (Convert.ToString(e.KeyData).Contains("NumPad") )

@@ -221,5 +221,5 @@ VALUES(2, 1, 'RWJnoV3q7mOBvTKbr0CShg==', 'Administrator', '', '', 'admin', '2000
 -- The one vendor: nothing in the program creates vendors.
 INSERT INTO Vendor(id, code, name, contactInfo) VALUES(1, 'V001', 'Vendor', '');
 
--- The current invoice numbering (no prefix, from 1): Company.ResetInvoice only inserts after it has unset a current row.
+-- The current invoice numbering (no prefix, from 1).
 INSERT INTO InvoiceNumber(id, userId, invPrefix, startingInvoice, isCurrent) VALUES(1, 2, '', 1, 1);
