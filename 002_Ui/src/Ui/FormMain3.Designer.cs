@@ -494,7 +494,7 @@ namespace Ui
             this.mnuInventory.Size = new System.Drawing.Size(181, 22);
             this.mnuInventory.Text = "Inventory";
             this.mnuInventory.Visible = false;
-            this.mnuInventory.Click += new System.EventHandler(this.mnStocksInv1nventory_Click);
+            this.mnuInventory.Click += new System.EventHandler(this.mnuInventory_Click);
             // 
             // mnuReportStocksTransfer
             // 
@@ -524,7 +524,7 @@ namespace Ui
             this.systemAdminToolStripMenuItem.Name = "systemAdminToolStripMenuItem";
             this.systemAdminToolStripMenuItem.Size = new System.Drawing.Size(53, 24);
             this.systemAdminToolStripMenuItem.Text = "&Setup";
-            this.systemAdminToolStripMenuItem.Click += new System.EventHandler(this.systemAdminToolStripMenStocksInv1tem_Click);
+            this.systemAdminToolStripMenuItem.Click += new System.EventHandler(this.systemAdminToolStripMenuItem_Click);
             // 
             // mnuCompany
             // 
@@ -540,7 +540,7 @@ namespace Ui
             this.mnuInventorySetup.Size = new System.Drawing.Size(180, 22);
             this.mnuInventorySetup.Text = "Inventory";
             this.mnuInventorySetup.Visible = false;
-            this.mnuInventorySetup.Click += new System.EventHandler(this.mnStocksInv1nventorySetup_Click);
+            this.mnuInventorySetup.Click += new System.EventHandler(this.mnuInventorySetup_Click);
             // 
             // mnuUsers
             // 

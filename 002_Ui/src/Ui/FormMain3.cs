@@ -468,8 +468,8 @@ namespace Ui
             return accuDelivery.ToString();
         }
 
-        private double ComputeQuantity(double totalSold, int StocksInv1d,
-            int maxStocksInv1d, double totalQoh, int itemId, double totalReturned, double qoh)
+        private double ComputeQuantity(double totalSold, int uid,
+            int maxUid, double totalQoh, int itemId, double totalReturned, double qoh)
         {
             totalQoh = (totalQoh + qoh) - totalSold + totalReturned;
             totalQoh = Convert.ToDouble(System.Math.Round(totalQoh,5));
@@ -477,7 +477,7 @@ namespace Ui
             return totalQoh;
         }
 
-        private double TotalDelivery(int maxUnit, int itemId, DateTime qohSetDate, int StocksInv1d)
+        private double TotalDelivery(int maxUnit, int itemId, DateTime qohSetDate, int uid)
         {
             double accuDelivery = 0;
             double dec = 0;
@@ -485,22 +485,22 @@ namespace Ui
 
             double unitConv = 0;
             DataTable c = null;
-            int deliverStocksInv1d = 0;
+            int deliverUid = 0;
             c = item.GetDeliveries(itemId, qohSetDate);
             if (c.Rows.Count > 0)
             {
                 for (int i = 0; i < c.Rows.Count; ++i)
                 {
-                    deliverStocksInv1d = Convert.ToInt32(c.Rows[i][1]);
+                    deliverUid = Convert.ToInt32(c.Rows[i][1]);
                     deliveryTqty = Convert.ToDouble(c.Rows[i][0]);
-                    if (StocksInv1d == deliverStocksInv1d)
+                    if (uid == deliverUid)
                     {
                         dec = deliveryTqty + dec;
                         accuDelivery = accuDelivery + dec;
                     }
                     else
                     {
-                        unitConv = QtyConversion(deliveryTqty, deliverStocksInv1d, StocksInv1d);
+                        unitConv = QtyConversion(deliveryTqty, deliverUid, uid);
                         accuDelivery = accuDelivery + unitConv;
                     }
                     unitConv = 0;
@@ -511,10 +511,10 @@ namespace Ui
             return accuDelivery;
         }
 
-        private double TotalSold(int maxUnit, int itemId, DateTime qohSetDate, int StocksInv1d)
+        private double TotalSold(int maxUnit, int itemId, DateTime qohSetDate, int uid)
         {
             DataTable d = null;
-            int releasedStocksInv1d = 0;
+            int releasedUid = 0;
             double unitConv = 0;
             double retAmount = 0;
             double dec = 0;
@@ -525,16 +525,16 @@ namespace Ui
             {
                 for (int i = 0; i < d.Rows.Count; ++i)
                 {
-                    releasedStocksInv1d = Convert.ToInt32(d.Rows[i][1]);
+                    releasedUid = Convert.ToInt32(d.Rows[i][1]);
                     retAmount = Convert.ToDouble(d.Rows[i][0]);
-                    if (StocksInv1d == releasedStocksInv1d)
+                    if (uid == releasedUid)
                     {
                         dec = retAmount + dec;
                         totalSold = totalSold + dec;
                     }
                     else
                     {
-                        unitConv = QtyConversion(retAmount, releasedStocksInv1d, StocksInv1d);
+                        unitConv = QtyConversion(retAmount, releasedUid, uid);
                         totalSold = totalSold + unitConv;
                     }
                     unitConv = 0;
@@ -545,11 +545,11 @@ namespace Ui
             return totalSold;
         }
 
-        private double TotalReturnedInventory(int maxUnit, int itemId, DateTime qohSetDate, int StocksInv1d)
+        private double TotalReturnedInventory(int maxUnit, int itemId, DateTime qohSetDate, int uid)
         {
             double totalReturned = 0;
             DataTable d = null;
-            int returnStocksInv1d = 0;
+            int returnUid = 0;
             double retDel = 0;
             double dec = 0;
             double retAmount = 0;
@@ -558,16 +558,16 @@ namespace Ui
             {
                 for (int i = 0; i < d.Rows.Count; ++i)
                 {
-                    returnStocksInv1d = Convert.ToInt32(d.Rows[i][1]);
+                    returnUid = Convert.ToInt32(d.Rows[i][1]);
                     retAmount = Convert.ToDouble(d.Rows[i][0]);
-                    if (StocksInv1d == returnStocksInv1d)
+                    if (uid == returnUid)
                     {
                         dec = retAmount + dec;
                         totalReturned = totalReturned + dec;
                     }
                     else
                     {
-                        retDel = QtyConversion(retAmount, returnStocksInv1d, StocksInv1d);
+                        retDel = QtyConversion(retAmount, returnUid, uid);
                         totalReturned = totalReturned + retDel;
                     }
                     retDel = 0;
@@ -674,18 +674,18 @@ namespace Ui
             }
         }
 
-        private double QtyConversion(double qty, int unitId, int grdStocksInv1d)
+        private double QtyConversion(double qty, int unitId, int grdUid)
         {
             double accuAllOk = 0;
-            int itemId = item.GetItemId(grdStocksInv1d);
-            accuAllOk = item.GetConversion(itemId, unitId, grdStocksInv1d);
+            int itemId = item.GetItemId(grdUid);
+            accuAllOk = item.GetConversion(itemId, unitId, grdUid);
             if (accuAllOk == 0)
             {
                 string err = string.Empty;
                 string unit1 = string.Empty;
                 string unit2 = string.Empty;
                 err = item.GetUnitName(unitId);
-                unit1 = item.GetUnitName(grdStocksInv1d);
+                unit1 = item.GetUnitName(grdUid);
                 unit2 = item.GetItemName(itemId);
                 MessageBox.Show("Please create a " + err + " to " + unit1 + " conversion. Or in reverse.", unit2);
             }
@@ -712,7 +712,7 @@ namespace Ui
             }
         }
 
-        private void mnStocksInv1nventory_Click(object sender, EventArgs e)
+        private void mnuInventory_Click(object sender, EventArgs e)
         {
             FormItemList f = new FormItemList(datasource);
             f.btnActivate.Visible = false;
@@ -907,7 +907,7 @@ namespace Ui
             return total;
         }
 
-        private void mnStocksInv1nventorySetup_Click(object sender, EventArgs e)
+        private void mnuInventorySetup_Click(object sender, EventArgs e)
         {
             if (empId == 0) 
             {
@@ -1088,7 +1088,7 @@ namespace Ui
             if (e.KeyCode == Keys.F8) mnuLoginUser_Click(null, null);
         }
 
-        private void systemAdminToolStripMenStocksInv1tem_Click(object sender, EventArgs e)
+        private void systemAdminToolStripMenuItem_Click(object sender, EventArgs e)
         {
             bool isAdmin = person.IsAdmin(empId);
             if (!isAdmin) return;

@@ -96,13 +96,13 @@ namespace Ui
             this.Close();
         }
 
-        protected override void Dispose(bool disSi2ing)
+        protected override void Dispose(bool disposing)
         {
-            if ((disSi2ing && (components != null)))
+            if ((disposing && (components != null)))
             {
                 components.Dispose();
             }
-            base.Dispose(disSi2ing);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
