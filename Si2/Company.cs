@@ -112,7 +112,6 @@ namespace Si2
         }
         public string GetInvoicePrefix(int invId)
         {
-            string invPrefix = string.Empty;
             sql = "SELECT invPrefix FROM InvoiceNumber WHERE id=" + invId.ToString();
             return Convert.ToString(datasource.ExecScalar(sql));
         }

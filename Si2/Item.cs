@@ -169,8 +169,7 @@ namespace Si2 {
 			if (dt.Rows.Count == 0)
 				return string.Empty;
 			else {
-				string result = Convert.ToString(dt.Rows[0][0]) + ' ' + Convert.ToString(dt.Rows[0][1]);
-				return result;
+				return Convert.ToString(dt.Rows[0][0]) + ' ' + Convert.ToString(dt.Rows[0][1]);
 			}
 		}
 		
@@ -284,9 +283,7 @@ namespace Si2 {
 		
 		public bool UpdateResetQty(int itemId, double qty, int resetId, int unitId) {
 			sql = "UPDATE Item SET resetQty=" + qty.ToString(CultureInfo.InvariantCulture) + " WHERE id=" + itemId.ToString();
-			bool ok = datasource.ExecSQL(sql);
-			
-			return ok;			
+			return datasource.ExecSQL(sql);
 		}
 		
 		public DataTable LoadUnits(int itemId) {
@@ -484,7 +481,7 @@ namespace Si2 {
 
 		public bool SetDamage(int uid, double qty) {
 			sql = "UPDATE ItemUnit SET damageSetDate ='" + DateTime.Today.ToShortDateString() + "',  damageQty=" + qty.ToString(CultureInfo.InvariantCulture) + " WHERE id=" + uid.ToString();
-			return Convert.ToBoolean(datasource.ExecSQL(sql));
+			return datasource.ExecSQL(sql);
 		}
 		public DataTable LoadOnHoldItems() {
 			sql = "SELECT qty, unitId, holdReason, id FROM ItemHold ORDER BY id DESC;";

@@ -621,7 +621,7 @@ namespace Si2
 		{
 			sql = "UPDATE Transactionx SET customerId=" + custId.ToString() +
 				" WHERE id=" + trxId.ToString()+";";
-			return System.Convert.ToBoolean(datasource.ExecSQL(sql));
+			return datasource.ExecSQL(sql);
 		}
 
 		/// <summary>
@@ -874,10 +874,8 @@ namespace Si2
 		/// </summary>
 		public double TotalCreditPayment(System.DateTime d)
 		{
-			string _sql1= "SELECT pmtAmount, pmtDate FROM CustPayment;";
-
 			double amt = 0;
-			DataTable dt = datasource.GetData(_sql1);
+			DataTable dt = datasource.GetData("SELECT pmtAmount, pmtDate FROM CustPayment;");
 
 			int nrow = dt.Rows.Count;
 			for(int i=0; i<nrow; i++)

@@ -152,13 +152,13 @@ namespace Ui {
             custId = 1;
             lblCustomer.Text = "F2 - Customer: " + GetCustNickname();
 
-            lblInvoice.Text = xInvoiceId.ToString();
+            lblInvoice.Text = xInvoiceId;
 
             trxn = null;
 
             currInvoice = Convert.ToInt32(xInvoiceId);
 
-            return xInvoiceId.ToString();
+            return xInvoiceId;
         }
 
         /// <summary>
@@ -329,8 +329,7 @@ namespace Ui {
                 FormPayment payment = new FormPayment(ds);
                 if (oldTrxId > 0) {
                     payment.returnedInv = oldTrxId;
-                    double newSale = Convert.ToDouble(u.Uncomma(lblNetSales.Text));
-                    payment.sales = newSale;
+                    payment.sales = Convert.ToDouble(u.Uncomma(lblNetSales.Text));
                     payment.transactionType = 0;
                     // Drops the 8-character "Change: " prefix to get the number.
                     payment.changeValue = Convert.ToDouble(lblChange.Text.Substring(8));
@@ -426,8 +425,7 @@ namespace Ui {
                     grdOrder.CurrentCell = grdOrder[1, cRow];
                     grdOrder.Focus();
                 } else {
-                    string selectedItem = prices.selectedItem;
-                    ItemToSales(selectedItem, unitId);
+                    ItemToSales(prices.selectedItem, unitId);
                 }
             }
         }
@@ -618,13 +616,11 @@ namespace Ui {
             price = u.ToDouble(grdOrder[2, rowIndex].Value);
             qty = u.ToDouble(grdOrder[3, rowIndex].Value);
 
-            double x = qty * price;
-            grdOrder[4, rowIndex].Value = u.Comma(x.ToString());
+            grdOrder[4, rowIndex].Value = u.Comma((qty * price).ToString());
 
             double grossAmount = u.ToDouble(grdOrder[4, rowIndex].Value);
             double discountAmount = u.ToDouble(grdOrder[5, rowIndex].Value);
-            string ans = Convert.ToString(grossAmount - discountAmount);
-            grdOrder[6, rowIndex].Value = u.Comma(ans);
+            grdOrder[6, rowIndex].Value = u.Comma(Convert.ToString(grossAmount - discountAmount));
 
             TotalSales();
         }
