@@ -472,7 +472,7 @@ namespace Ui
             int maxUid, double totalQoh, int itemId, double totalReturned, double qoh)
         {
             totalQoh = (totalQoh + qoh) - totalSold + totalReturned;
-            totalQoh = Convert.ToDouble(System.Math.Round(totalQoh,5));
+            totalQoh = System.Math.Round(totalQoh,5);
 
             return totalQoh;
         }
@@ -594,7 +594,7 @@ namespace Ui
 
         private void ComputeOnHold()
         {
-            int reservedItemId = 0;
+            int reservedUid = 0;
             int itemId = 0;
             int unitId = 0;
             double qty = 0;
@@ -610,16 +610,16 @@ namespace Ui
                 {
                     for (int j = 0; j < l.Rows.Count; ++j)
                     {
-                        reservedItemId = Convert.ToInt32(l.Rows[j][1]);
+                        reservedUid = Convert.ToInt32(l.Rows[j][1]);
                         qty = Convert.ToDouble(l.Rows[j][0]);
-                        if (unitId == reservedItemId)
+                        if (unitId == reservedUid)
                         {
                             dec = qty + dec;
                             grdItems[5, i].Value = Math.Round(Convert.ToDouble(grdItems[5, i].Value) + dec,5);
                         }
                         else
                         {
-                            accuAllOk = QtyConversion(qty, reservedItemId, unitId);
+                            accuAllOk = QtyConversion(qty, reservedUid, unitId);
                             grdItems[5, i].Value = Math.Round(Convert.ToDouble(grdItems[5, i].Value) + accuAllOk,5);
                         }
                         accuAllOk = 0;
@@ -628,15 +628,14 @@ namespace Ui
                 }
                 else
                 {
-                    double accu = (Convert.ToDouble(grdItems[5, i].Value) - dec);
-                    grdItems[5, i].Value = Math.Round(accu,5);
+                    grdItems[5, i].Value = Math.Round(Convert.ToDouble(grdItems[5, i].Value) - dec,5);
                 }
             }
         }
 
         private void ComputeOnOrder()
         {
-            int purchaseItemId = 0;
+            int purchaseUid = 0;
             int itemId = 0;
             int unitId = 0;
             double qty = 0;
@@ -645,7 +644,7 @@ namespace Ui
             DataTable l;
             for (int i = 0; i < grdItems.Rows.Count; i++)
             {
-                itemId = Convert.ToInt32(item.GetItemId(Convert.ToInt32(grdItems[7, i].Value)));
+                itemId = item.GetItemId(Convert.ToInt32(grdItems[7, i].Value));
                 unitId = 0;
                 l = purchaseOrder.OnOrder(itemId);
                 if (l.Rows.Count > 0)
@@ -653,16 +652,16 @@ namespace Ui
                     unitId = Convert.ToInt32(grdItems[7, i].Value);
                     for (int j = 0; j < l.Rows.Count; ++j)
                     {
-                        purchaseItemId = Convert.ToInt32(l.Rows[j][1]);
+                        purchaseUid = Convert.ToInt32(l.Rows[j][1]);
                         qty = Convert.ToDouble(l.Rows[j][0]);
-                        if (unitId == purchaseItemId)
+                        if (unitId == purchaseUid)
                         {
                             dec = qty + dec;
                             grdItems[6, i].Value = Math.Round(dec,5) + Convert.ToDouble(grdItems[6, i].Value);
                         }
                         else
                         {
-                            accuAllOk = QtyConversion(qty, purchaseItemId, unitId);
+                            accuAllOk = QtyConversion(qty, purchaseUid, unitId);
                             grdItems[6, i].Value = Math.Round(accuAllOk,5) + Convert.ToDouble(grdItems[6, i].Value);
                         }
                         accuAllOk = 0;
@@ -681,13 +680,13 @@ namespace Ui
             accuAllOk = item.GetConversion(itemId, unitId, grdUid);
             if (accuAllOk == 0)
             {
-                string err = string.Empty;
-                string unit1 = string.Empty;
-                string unit2 = string.Empty;
-                err = item.GetUnitName(unitId);
-                unit1 = item.GetUnitName(grdUid);
-                unit2 = item.GetItemName(itemId);
-                MessageBox.Show("Please create a " + err + " to " + unit1 + " conversion. Or in reverse.", unit2);
+                string fromUnit = string.Empty;
+                string toUnit = string.Empty;
+                string itemName = string.Empty;
+                fromUnit = item.GetUnitName(unitId);
+                toUnit = item.GetUnitName(grdUid);
+                itemName = item.GetItemName(itemId);
+                MessageBox.Show("Please create a " + fromUnit + " to " + toUnit + " conversion. Or in reverse.", itemName);
             }
             else
             {
@@ -790,10 +789,10 @@ namespace Ui
             Si2.Company company = new Si2.Company(datasource);
             string[] cm = company.CompanyDetails();
             string[] comp = { u.UiString(cm[0]), u.UiString(cm[1]), u.UiString(cm[2]), 
-                u.UiString(cm[3]), u.UiString(cm[4]), u.UiString(cm[5].ToString()) };
+                u.UiString(cm[3]), u.UiString(cm[4]), u.UiString(cm[5]) };
             string refInv = trxId.ToString();
             company = null;
-            string[] labl = { cm[6], cm[7].ToString(), cm[8] };
+            string[] labl = { cm[6], cm[7], cm[8] };
             string refInv2 = string.Empty;
             refInv2 = transaction.GetReferredId(trxId).ToString();
 
@@ -814,7 +813,7 @@ namespace Ui
             string refInv = string.Empty;
             string customer = string.Empty;
             string change = string.Empty;
-            string reprintNum = string.Empty;
+            string customerName = string.Empty;
             int personId = 0;
 
             reprintTbl = new DataTable();
@@ -826,10 +825,10 @@ namespace Ui
             change = "Change: 0.00";
             refInv = Convert.ToString(ld.Rows[0][2]);
             personId = Convert.ToInt32(ld.Rows[0][0]);
-            reprintNum = person.GetNickname(personId);
+            customerName = person.GetNickname(personId);
 
             trxItems = transaction.LoadInvoiceItems(trxId);
-            if (trxItems.Rows.Count == 0) return reprintNum;
+            if (trxItems.Rows.Count == 0) return customerName;
 
             if (trxItems.Rows.Count > 0)
             {
@@ -875,7 +874,7 @@ namespace Ui
                 else reprintPayment = "Payment: " + saleAmount[2];
             }
 
-            return reprintNum;
+            return customerName;
         }
 
         private string[] TotalSales(DataTable t)

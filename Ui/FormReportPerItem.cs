@@ -96,10 +96,8 @@ namespace Ui
             if (t.Rows.Count == 0) return;
             int u1;
             int u2 = item.GetMaxUnitId(itemId);
-            double qtyTemp = 0;
-            double qty = 0;
-            double dblTemp3 = 0;
-            double maxPack = 0;
+            double totalSold = 0;
+            double soldQty = 0;
             string unitName;
             for (int x = 0; x < t.Rows.Count; x++)
             {
@@ -110,36 +108,33 @@ namespace Ui
                 grdSales[0, x].Value = dtpTemp.Text + " " + Convert.ToDateTime(t.Rows[x][0]).ToLongTimeString();
                 grdSales[1, x].Value = u.Comma(Convert.ToString(t.Rows[x][1]));
                 u1 = Convert.ToInt32(t.Rows[x][4]);
-                maxPack = Convert.ToDouble(t.Rows[x][2]);
+                soldQty = Convert.ToDouble(t.Rows[x][2]);
                 unit = item.GetUnitName(u1, true);
 
                 // A plural suffix is added to the unit name only when the quantity is above 1.
-                if (Convert.ToDouble(maxPack) > 1)
+                if (soldQty > 1)
                     unit += "(s)";
                 
-                grdSales[2, x].Value = Convert.ToString(maxPack) + " " + unit;
+                grdSales[2, x].Value = Convert.ToString(soldQty) + " " + unit;
                 grdSales[3, x].Value = person.GetNickname(Convert.ToInt32(t.Rows[x][3]));
 
                 // The total is kept in the item's largest unit. Sales already in that unit are
                 // added as they are, and other units go through QtyConversion.
                 if (u2 == u1)
                 {
-                    qtyTemp = maxPack;
-                    dblTemp3 += qtyTemp;
+                    totalSold += soldQty;
                 }
                 else
                 {
-                    qty = QtyConversion(maxPack, u1, u2);
-                    dblTemp3 += qty;
+                    totalSold += QtyConversion(soldQty, u1, u2);
                 }
-                qty = 0;
             }
 
             // Rounding to three decimals trims floating-point drift from the summed conversions,
             // e.g. 2.0004999 becomes 2.
-            dblTemp3 = Math.Round(dblTemp3, 3);
+            totalSold = Math.Round(totalSold, 3);
             unitName = item.GetUnitName(item.GetMaxUnitId(itemId));
-            lblSold.Text = "Number of Units Sold: " + u.ToDouble(dblTemp3) + " " + unitName + "(s)"; 
+            lblSold.Text = "Number of Units Sold: " + u.ToDouble(totalSold) + " " + unitName + "(s)"; 
         }
 
         #endregion
@@ -227,7 +222,6 @@ namespace Ui
         private void FormReportPerItem_Load(object sender, EventArgs e)
         {
             Company c = new Company(datasource);
-            c = new Company(datasource);
 
             string[] str = c.CompanyDetails();
             lblCompany.Text = u.UiString(str[0]);

@@ -65,7 +65,7 @@ namespace Si2 {
             y += 30;
             printImage.DrawString(date, font, b, 15, y, stringFormat);
             y += 15;
-            printImage.DrawString("Transaction Number: " + Convert.ToString(invoice), font, b, 15, y, stringFormat);
+            printImage.DrawString("Transaction Number: " + invoice, font, b, 15, y, stringFormat);
             // The two return lines are 15 apart, and together they move y down by 40.
             if (returnedInvoice.Length > 0) {
                 y += 20;
@@ -82,7 +82,7 @@ namespace Si2 {
             y += 20;
             r = new Rectangle[(item.Rows.Count * 4)];
             bool discFound = false;
-            double vat = 0;
+            double total = 0;
             for (int i = 0; i < item.Rows.Count; i++) {
                 // The draws repeat for j = 0 to 3. Column 2 is added only when j is 2 and the
                 // discount only when j is 3, so each row counts once.
@@ -102,10 +102,10 @@ namespace Si2 {
                         stringFormat.Alignment = StringAlignment.Far;
                         printImage.DrawString("Discount:        - " + Convert.ToString(item.Rows[i][3]), font, b, r[rt], stringFormat);
                         stringFormat.Alignment = StringAlignment.Near;
-                        vat -= Convert.ToDouble(item.Rows[i][3]);
+                        total -= Convert.ToDouble(item.Rows[i][3]);
                     }
                     if (j == 2) {
-                        vat += Convert.ToDouble(item.Rows[i][2]);
+                        total += Convert.ToDouble(item.Rows[i][2]);
                     }
                 }
                 // A row with a discount takes 50 units of height, one without takes 40. The flag
@@ -126,10 +126,10 @@ namespace Si2 {
                 if (j == 1) printImage.DrawString("CASH:", font, b, 172, (j * 15) + y);
                 if (j == 2) printImage.DrawString("CHANGE:", font, b, 155, (j * 15) + y);
             }
-            printImage.DrawString(u.Comma(Convert.ToString(vat)), font, b, r[0], stringFormat);
+            printImage.DrawString(u.Comma(Convert.ToString(total)), font, b, r[0], stringFormat);
             printImage.DrawString(u.Comma(Convert.ToString(cash)), font, b, r[1], stringFormat);
             // This is negative when cash is less than the total; nothing here checks for that.
-            double change = cash - vat;
+            double change = cash - total;
             printImage.DrawString(u.Comma(Convert.ToString(change)), font, b, r[2], stringFormat);
 
             //The total sales vatable,the vat and the total must appear in the receipt
@@ -138,14 +138,14 @@ namespace Si2 {
             double vatable = 0, ratevat = 0;
             // The total is treated as including 12% VAT. For example, a total of 112 gives vatable
             // 100 and VAT 12.
-            vatable = vat / 1.12;
-            ratevat = vat - vatable;
+            vatable = total / 1.12;
+            ratevat = total - vatable;
 
             stringFormat.Alignment = StringAlignment.Near;
 
             printImage.DrawString("VATABLE SALES: " + u.Comma(vatable.ToString()), font, b, 15, y + 40, stringFormat);
             printImage.DrawString("12% VAT: " + u.Comma(ratevat.ToString()), font, b, 15, y + 60, stringFormat);
-            printImage.DrawString("AMOUNT DUE: " + u.Comma(vat.ToString()), font, b, 15, y + 80, stringFormat);
+            printImage.DrawString("AMOUNT DUE: " + u.Comma(total.ToString()), font, b, 15, y + 80, stringFormat);
             // The three lines are drawn at y + 40 to y + 80, so y moves down by 80 past them.
             y += 80;
         }
